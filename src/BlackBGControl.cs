@@ -1,0 +1,93 @@
+using UnityEngine;
+using Holoville.HOTween;
+/// <summary>
+/// Single shared overlay created lazily from the BlackBG prefab on first access to Instance; later
+/// calls reuse it.
+/// </summary>
+public class BlackBGControl : MonoBehaviour
+{
+    private static GameObject UIBlackBGGO = null;
+
+    public delegate void HideBlackBGHander();
+
+    private static BlackBGControl instance;
+    public static BlackBGControl Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                UIBlackBGGO = (GameObject)Instantiate(Resources.Load("UIScene/BlackBG"));
+                UIBlackBGGO.name = "UIBlackBG";
+                instance = UIBlackBGGO.AddComponent<BlackBGControl>();
+            }
+            return instance;
+        }
+    }
+    public int CurBgLayer = 0;
+    private tk2dSprite BlackBg;
+
+    private HideBlackBGHander HideBlackCallBack;
+
+    void OnEnable()
+    {
+        if (BlackBg == null)
+        {
+            // Reads the sprite from the shared overlay object, so OnEnable must not run before
+            // Instance has assigned UIBlackBGGO.
+            BlackBg = UIBlackBGGO.transform.GetComponent<tk2dSprite>();
+        }
+        CurBgLayer = 1;
+    }
+
+    public void ShowBlackBG(int BgLayer = 1, float playTime = 0, float colorA = 0.5f, EventLayer evetLayer = EventLayer.UI)
+    {
+        // The sorting order decides which screen layer the overlay sits behind; higher BgLayer
+        // draws over more.
+        GetComponent<Renderer>().sortingOrder = BgLayer;
+        CurBgLayer = BgLayer;
+        switch (evetLayer)
+        {
+            case EventLayer.UI:
+                // Layer numbers match the raycast masks in EventLayerController, so the overlay
+                // blocks clicks only for the matching event layer; other values leave the layer
+                // unchanged.
+                UIBlackBGGO.layer = 5;
+                break;
+            case EventLayer.Dialog:
+                UIBlackBGGO.layer = 12;
+                break;
+            case EventLayer.SecondDialog:
+                UIBlackBGGO.layer = 13;
+                break;
+            case EventLayer.ThirdDialog:
+                UIBlackBGGO.layer = 14;
+                break;
+            default:
+                break;
+        }
+        // Kills any running fade first so a show and hide issued back to back do not fight over
+        // the colour.
+        HOTween.Kill(BlackBg);
+        HOTween.To(BlackBg, playTime, new TweenParms().Prop("color", new Color(1, 1, 1, colorA)));
+    }
+
+    public void HideBlackBG(float playTime = 0, HideBlackBGHander callback = null)
+    {
+        // Only the latest callback is kept; a hide that is interrupted by another hide or show
+        // never calls its own callback.
+        HideBlackCallBack = callback;
+        HOTween.Kill(BlackBg);
+        HOTween.To(BlackBg, playTime, new TweenParms().Prop("color", new Color(1, 1, 1, 0)).OnComplete(HideCall));
+    }
+
+    private void HideCall()
+    {
+        if (HideBlackCallBack != null)
+        {
+            HideBlackCallBack();
+            // Cleared after the call so a single hide runs its callback at most once.
+            HideBlackCallBack = null;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class NewHuDunGift : PropsBase 
+{
+
+    public override void Init()
+    {
+        base.Init();
+
+        // When GetEveryLevelLiBaoSate returns 1, the gift starts hidden.
+        if (SingletonBase<PlayerData>.Instance.GetEveryLevelLiBaoSate() == 1)
+        {
+            HideObj();
+        }
+    }
+
+    public override void GetItem()
+    {
+        AudioManger.Instance.PlaySound(AudioManger.SoundName.Blink);
+        // IsAppearLiBao is set before the shield box opens.
+        MonoSingletonBase<GameData>.Instance.IsAppearLiBao = true;
+        ProtectShieldBox.Instance.Show();
+        HideObj();
+    }
+
+    public override void PlayItemAnimation()
+    {
+    }
+
+    public override void Reset()
+    {
+        // Hidden gifts skip base Reset, so they stay hidden.
+        if (gameObject.activeSelf)
+            base.Reset();
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ReduceHideItem : MonoBehaviour
+{
+	private void OnTriggerEnter(Collider col)
+	{
+		if (col.CompareTag("Item"))
+		{
+			// Only tagged colliders that carry an ObstacleBase count as a pickup; other tagged
+			// objects are ignored.
+			ObstacleBase temp = col.GetComponent<ObstacleBase>();
+			if (temp != null)
+			{
+				temp.GetItem();
+			}
+		}
+	}
+}

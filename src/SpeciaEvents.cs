@@ -1,0 +1,7 @@
+public class SpeciaEvents : PropsBase {
+
+	public override void GetItem ()	{
+		// Only shows the event text for this item's type.
+		TipPoolManager.Instance.ShowSpecialEventsText(itemType);
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// LeftSuperStrange is 0, which is the default.
+/// </summary>
+public enum SuperStrange
+{
+	LeftSuperStrange,
+	RightSuperStrange,
+}
