@@ -72,6 +72,36 @@ public class BlackBGControl : MonoBehaviour
         HOTween.To(BlackBg, playTime, new TweenParms().Prop("color", new Color(1, 1, 1, colorA)));
     }
 
+    /// <summary>
+    /// Sorting orders of the overlay behind the confirm box, in and out of the game scene.
+    /// </summary>
+    public enum BlackBGSotringOrder
+    {
+        Default = 60,
+        Menu = 50,
+        SureBoxInPlayScene = 90,
+        SureBoxOutPlayScene = 80,
+    }
+
+    public void ShowBlackBG(BlackBGSotringOrder order, float playTime, float colorA, EventLayer evetLayer)
+    {
+        ShowBlackBG((int)order, playTime, colorA, evetLayer);
+    }
+
+    /// <summary>
+    /// The game scene's layers share their names with the menu's; ForthDialog and GuideLayer have
+    /// none, so the overlay keeps its layer.
+    /// </summary>
+    public void ShowBlackBG(int BgLayer, float playTime, float colorA, GameEventLayerController.EventLayer evetLayer)
+    {
+        EventLayer layer;
+        if (!System.Enum.TryParse(evetLayer.ToString(), out layer))
+        {
+            layer = EventLayer.EveryThing;
+        }
+        ShowBlackBG(BgLayer, playTime, colorA, layer);
+    }
+
     public void HideBlackBG(float playTime = 0, HideBlackBGHander callback = null)
     {
         // Only the latest callback is kept; a hide that is interrupted by another hide or show

@@ -79,7 +79,7 @@ public class GameMoneyBox : MonoBehaviour
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
         if (SingletonBase<PlayerData>.Instance.GetGiftPayType())
-            GiftBox.Instance.Show(PlayerData.ItemType.Jewel, false);
+            GameGiftBox.Instance.Show(PlayerData.ItemType.Jewel, false);
         else
             GameShopBox.Instance.Show();
     }

@@ -55,7 +55,7 @@ public class ItemDrop : MonoBehaviour {
 			MonoSingletonBase<GameData>.Instance.GuangQiXiConut++;
 			break;
 		case ItemDropType.HuoQiXi:
-			MonoSingletonBase<GameData>.Instance.GuangQiXiConut++;
+			MonoSingletonBase<GameData>.Instance.HuoQiXiConut++;
 			break;
 		case ItemDropType.JinQiXi:
 			MonoSingletonBase<GameData>.Instance.JinQiXiConut++;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using MiniJSON;
 using System;
+using Utils;
 
 /// <summary>
 /// Singleton holding the whole save as a string-keyed JSON tree in memory. Setters change only that

@@ -39,5 +39,15 @@ public enum PlayerState
     /// <summary>
     /// 巨大
     /// </summary>
-    Enlarge
+    Enlarge,
+
+    /// <summary>
+    /// Running normally, as Null: the name MissionState uses.
+    /// </summary>
+    Normal = Null,
+
+    /// <summary>
+    /// Running normally, as Null: the name PlayerInfo uses.
+    /// </summary>
+    PLAY = Null
 }

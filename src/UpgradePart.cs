@@ -65,7 +65,7 @@ public class UpgradePart : MonoBehaviour {
 	public Transform hpUpgradeFront;
 
 	//一键满级弹框
-	public OneKeyFullLevelBox oneKeyFullLevelBox;
+	public GameOneKeyFullLevelBox oneKeyFullLevelBox;
 
 	//模型ID
 	private int modelId;
@@ -232,7 +232,7 @@ public class UpgradePart : MonoBehaviour {
 			//金币不够时，弹出金币补充界面并返回
 			if(upgradeCount > SingletonBase<PlayerData>.Instance.GetItemNum(PlayerData.ItemType.Coin))
 			{
-				GiftBox.Instance.Show(PlayerData.ItemType.Coin, false);
+				GameGiftBox.Instance.Show(PlayerData.ItemType.Coin, false);
 				return;
 			}
 
@@ -243,7 +243,7 @@ public class UpgradePart : MonoBehaviour {
 			//钻石不够时，弹出钻石补充界面并返回
 			if(upgradeCount > SingletonBase<PlayerData>.Instance.GetItemNum(PlayerData.ItemType.Jewel))
 			{
-				GiftBox.Instance.Show(PlayerData.ItemType.Jewel, false);
+				GameGiftBox.Instance.Show(PlayerData.ItemType.Jewel, false);
 				return;
 			}
 			SingletonBase<PlayerData>.Instance.ReduceItemNum(PlayerData.ItemType.Jewel, upgradeCount);

@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+public class PublicSceneObject : MonoBehaviour
+{
+    public static bool IsReceiveAndroidBackKeyEvent;
+}

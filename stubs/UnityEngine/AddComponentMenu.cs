@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine's AddComponentMenu attribute (no engine here).
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class AddComponentMenu : Attribute
+    {
+        public AddComponentMenu(string menuName) { componentMenu = menuName; }
+        public AddComponentMenu(string menuName, int order) : this(menuName) { }
+        public string componentMenu { get; }
+    }
+}

@@ -1,0 +1,90 @@
+// Stand-in for the Unity engine's (legacy) Animation: clips are named states whose normalizedTime advances while they play (no engine here).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animation : Behaviour, IEnumerable
+    {
+        const string DefaultClip = "Default";
+        Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+        public WrapMode wrapMode { get; set; } = WrapMode.Default;
+        public bool playAutomatically { get; set; } = true;
+
+        /// <summary>The state of that clip (made on first use: any clip name exists here, 1 second long).</summary>
+        public AnimationState this[string name]
+        {
+            get
+            {
+                if (!states.TryGetValue(name, out AnimationState s)) states[name] = s = new AnimationState { name = name };
+                return s;
+            }
+        }
+
+        public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.playing) return true; return false; } }
+        public bool IsPlaying(string name) => states.TryGetValue(name, out AnimationState s) && s.playing;
+
+        public bool Play() => Play(DefaultClip);
+
+        /// <summary>Plays the clip and stops (rewinds) the others; a clip already playing goes on where it is,
+        /// a finished one starts again from 0.</summary>
+        public bool Play(string animation)
+        {
+            AnimationState target = this[animation];
+            foreach (AnimationState s in states.Values)
+                if (s != target) { s.playing = false; s.normalizedTime = 0f; }
+            if (!target.playing)
+            {
+                if (target.normalizedTime >= 1f) target.normalizedTime = 0f;
+                target.playing = true;
+            }
+            return true;
+        }
+
+        public void CrossFade(string animation) => Play(animation);
+        public void CrossFade(string animation, float fadeLength) => Play(animation);
+
+        /// <summary>Stops and rewinds every clip.</summary>
+        public void Stop()
+        {
+            foreach (AnimationState s in states.Values) { s.playing = false; s.normalizedTime = 0f; }
+        }
+
+        public void Stop(string name)
+        {
+            if (states.TryGetValue(name, out AnimationState s)) { s.playing = false; s.normalizedTime = 0f; }
+        }
+
+        public void Rewind() { foreach (AnimationState s in states.Values) s.normalizedTime = 0f; }
+        public void Rewind(string name) => this[name].normalizedTime = 0f;
+        public void Sample() { }
+        public int GetClipCount() => states.Count;
+
+        public IEnumerator GetEnumerator() => new List<AnimationState>(states.Values).GetEnumerator();
+
+        // Engine.Frame, while the object is active and this enabled.
+        internal void Advance(float deltaTime)
+        {
+            foreach (AnimationState s in states.Values)
+            {
+                if (!s.playing) continue;
+                s.normalizedTime += deltaTime * s.speed / s.length;
+                WrapMode mode = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+                if (s.normalizedTime < 1f || mode == WrapMode.Loop || mode == WrapMode.PingPong) continue;
+                s.normalizedTime = 1f;
+                if (mode != WrapMode.ClampForever) s.playing = false;
+            }
+        }
+
+        internal override void CopyFrom(Component source, Dictionary<Object, Object> map)
+        {
+            var a = (Animation)source;
+            enabledState = a.enabledState;
+            wrapMode = a.wrapMode;
+            playAutomatically = a.playAutomatically;
+            states = new Dictionary<string, AnimationState>();
+            foreach (var pair in a.states) states[pair.Key] = pair.Value.Copy();
+        }
+    }
+}

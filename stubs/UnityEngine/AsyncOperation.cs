@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine's AsyncOperation (a scene load); done when the load has run (no engine here).
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress => isDone ? 1f : 0f;
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+    }
+}

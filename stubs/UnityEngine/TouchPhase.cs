@@ -1,0 +1,5 @@
+// Stand-in for the Unity engine's TouchPhase (no engine here).
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+}

@@ -1,0 +1,12 @@
+// Stand-in for 2D Toolkit's tk2dTextMesh: holds its text and sorting order; nothing is drawn.
+using UnityEngine;
+
+public class tk2dTextMesh : MonoBehaviour
+{
+    public string text = "";
+    public Color color = Color.white;
+    public int SortingOrder;
+
+    /// <summary>Builds the mesh in 2D Toolkit; nothing to build here.</summary>
+    public void Commit() { }
+}
