@@ -1,27 +1,60 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The menu's boxes, each a child named after its UIBoxType. Show opens a box and makes it the
+/// current one; Hide only keeps that record, since each box's own Hide calls it.
+/// </summary>
 public class UIController : MonoBehaviour
 {
     public static UIController Instance;
 
+    [HideInInspector]
     public UIBoxType curBoxType;
     public UIBoxBase mainInterface;
     public UIBoxBase shopBox;
     public BackgroundEffect UIBG;
+    /// <summary>
+    /// The menu's cameras beside the UI camera, switched off before leaving the scene.
+    /// </summary>
+    public GameObject[] otherCameras;
+
+    private Dictionary<UIBoxType, UIBoxBase> boxes = new Dictionary<UIBoxType, UIBoxBase>();
+
+    void Awake()
+    {
+        Instance = this;
+        foreach (UIBoxBase box in GetComponentsInChildren<UIBoxBase>(true))
+        {
+            UIBoxType boxType;
+            if (Enum.TryParse(box.name, out boxType))
+            {
+                boxes[boxType] = box;
+            }
+        }
+    }
 
     public void Show(UIBoxType boxType)
     {
-        throw new NotImplementedException("part C");
+        curBoxType = boxType;
+        boxes[boxType].Show();
     }
 
     public void Hide(UIBoxType boxType)
     {
-        throw new NotImplementedException("part C");
+        // The main interface lies under every box.
+        if (curBoxType == boxType)
+        {
+            curBoxType = UIBoxType.MainInterface;
+        }
     }
 
     public void HideOtherCamera()
     {
-        throw new NotImplementedException("part C");
+        foreach (GameObject otherCamera in otherCameras)
+        {
+            otherCamera.SetActive(false);
+        }
     }
 }
