@@ -145,7 +145,8 @@ public class Aileiwang : ObstacleBase
     public override void Reset()
     {
         justOnce = false;
-        transform.parent = origParent;
+        if (origParent != null)
+            transform.parent = origParent;
 
         base.Reset();
     }

@@ -1,35 +1,59 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Plays a model's clips (legacy Animation). The player's model runs again whenever a clip ends.
+/// </summary>
 public class AnimatorManager : MonoBehaviour
 {
+    private Animation anim;
+    private bool isPlayer;
+
     public void Init(bool isPlayer)
     {
-        throw new NotImplementedException("part C");
+        this.isPlayer = isPlayer;
+        anim = GetComponent<Animation>();
+        if (anim == null)
+        {
+            anim = gameObject.AddComponent<Animation>();
+        }
+        Idle();
+    }
+
+    void Update()
+    {
+        if (isPlayer && !anim.isPlaying && MonoSingletonBase<GameData>.Instance.isStartRun)
+        {
+            Play("Run");
+        }
+    }
+
+    public void Play(string clip)
+    {
+        anim.Play(clip);
     }
 
     public void Show()
     {
-        throw new NotImplementedException("part C");
+        Play("Show");
     }
 
     public void Idle()
     {
-        throw new NotImplementedException("part C");
+        Play("Idle");
     }
 
     public void MultiAttack(int index)
     {
-        throw new NotImplementedException("part C");
+        Play("Attack" + index);
     }
 
     public void DodgeLeft()
     {
-        throw new NotImplementedException("part C");
+        Play("DodgeLeft");
     }
 
     public void DodgeRight()
     {
-        throw new NotImplementedException("part C");
+        Play("DodgeRight");
     }
 }

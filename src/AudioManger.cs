@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class AudioManger : MonoBehaviour
@@ -39,28 +38,62 @@ public class AudioManger : MonoBehaviour
         MagnetBlink,
     }
 
+    void Awake()
+    {
+        // One AudioManger lives through every scene, with the audio library beside it.
+        Instance = this;
+        DontDestroyOnLoad(gameObject);
+        gameObject.AddComponent<AudioController>();
+    }
+
+    void Start()
+    {
+        PlaySceneMusic();
+    }
+
+    void OnLevelWasLoaded()
+    {
+        PlaySceneMusic();
+    }
+
+    // Each scene has its music, named after the scene; switched off, it waits paused.
+    void PlaySceneMusic()
+    {
+        AudioController.PlayMusic(Application.loadedLevelName + "Music");
+        if (!SingletonBase<PlayerData>.Instance.GetMusicState())
+        {
+            AudioController.PauseMusic();
+        }
+    }
+
     public void PlaySound(SoundName name)
     {
-        throw new NotImplementedException("part C");
+        if (SingletonBase<PlayerData>.Instance.GetSoundState())
+        {
+            AudioController.Play(name.ToString());
+        }
     }
 
     public void StopSound(SoundName name)
     {
-        throw new NotImplementedException("part C");
+        AudioController.Stop(name.ToString());
     }
 
     public void PauseMusic()
     {
-        throw new NotImplementedException("part C");
+        AudioController.PauseMusic();
     }
 
     public void UnPauseMusic()
     {
-        throw new NotImplementedException("part C");
+        if (SingletonBase<PlayerData>.Instance.GetMusicState())
+        {
+            AudioController.UnpauseMusic();
+        }
     }
 
     public void StopMusic()
     {
-        throw new NotImplementedException("part C");
+        AudioController.StopMusic();
     }
 }

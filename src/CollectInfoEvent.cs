@@ -1,8 +1,13 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// Analytics events. There is no analytics service here: an event is written to the log.
+/// </summary>
 public class CollectInfoEvent
 {
+    /// <summary>
+    /// Names ending in "_" take a count after them (Purchase_Gold_5500).
+    /// </summary>
     public enum EventType
     {
         Purchase_light_,
@@ -13,13 +18,16 @@ public class CollectInfoEvent
         Purchase_Jewel_,
     }
 
+    /// <summary>
+    /// args are the event's attributes as name, value pairs.
+    /// </summary>
     public static void SendEvent(EventType type, params string[] args)
     {
-        throw new NotImplementedException("part F");
+        Debug.Log("CollectInfoEvent " + type + " " + string.Join(" ", args));
     }
 
     public static void SendEventWithCount(EventType type, string count, params string[] args)
     {
-        throw new NotImplementedException("part F");
+        Debug.Log("CollectInfoEvent " + type + count + " " + string.Join(" ", args));
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -170,16 +169,55 @@ public class GameData : MonoSingletonBase<GameData>
 
     public override void Init()
     {
-        throw new NotImplementedException("part C");
+        PlayerData data = SingletonBase<PlayerData>.Instance;
+        IsWuJingMode = data.IsWuJinGameMode();
+        // The endless mode plays level 99's rows.
+        int level = IsWuJingMode ? 99 : data.GetSelectedLevel();
+        runSpeed = origRunSpeed = specialEventSpeed = LevelData.Instance.GetLevelStartRunSpeed(level);
+        maxRunSpeed = origRunSpeed * 2;
+        selectedModelId = data.GetSelectedModel();
+        PlayerHP = ModelData.Instance.GetHP(selectedModelId);
+        CoinMultiple = data.GetForeverMultipleCoin() == 1 ? 2 : 1;
+        WuJinHighestScore = data.GetWuJinHighestScroe();
+        // Each upgrade level above 1 lengthens the prop by a fifth.
+        MagnetUseTimeAddPercent = 1f + 0.2f * (data.GetItemLevel(PlayerData.ItemType.Magnet) - 1);
+        EnlargeTimeAddPercent = 1f + 0.2f * (data.GetItemLevel(PlayerData.ItemType.Enlarge) - 1);
+        isStartRun = IsPause = isWin = IsDead = isInvincible = false;
+        CurPlayerState = PlayerState.Null;
+        CurPlayerRoadState = PlayerRoadState.StraightRoad;
     }
 
+    void Update()
+    {
+        if (!isStartRun || IsPause || isWin || IsDead)
+        {
+            return;
+        }
+        RunDistance += runSpeed * Time.deltaTime;
+        PlayUseTime += Time.deltaTime;
+        SingletonBase<MissionCheckManager>.Instance.Check();
+    }
+
+    /// <summary>
+    /// A hit: the camera shakes and HP drops; at 0 the player is dead and back to the running state.
+    /// </summary>
     public void ReducePlayerHP(int num, ObstacleBase obstacle)
     {
-        throw new NotImplementedException("part C");
+        if (IsDead || isWin)
+        {
+            return;
+        }
+        CameraFollow.Instance.ActiveShake();
+        PlayerHP = Mathf.Max(0f, PlayerHP - num);
+        if (PlayerHP <= 0f)
+        {
+            IsDead = true;
+            CurPlayerState = PlayerState.Null;
+        }
     }
 
     public void Win()
     {
-        throw new NotImplementedException("part C");
+        isWin = true;
     }
 }

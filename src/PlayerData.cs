@@ -552,7 +552,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     /// <returns></returns>
     public int GetManJiPercent(int aotemanId)
     {
-        // The id becomes the second-level key, for example model 203 reads ManJiPercent["203"].
+        // The id becomes the second-level key; callers pass the model kind, so model 203 reads ManJiPercent["2"].
         int percent = int.Parse(GetProperty("ManJiPercent", aotemanId.ToString()).ToString());
         return percent;
     }
@@ -1197,6 +1197,15 @@ public class PlayerData : SingletonBase<PlayerData> {
     public int GetIsCreatemeiRiAchivement()
     {
         return (int)GetProperty("Achievement", "IsCreateMeiRiAchievement");
+    }
+    // The day (yyyy-MM-dd) the daily list was made.
+    public string GetMeiRiAchieveDate()
+    {
+        return (string)GetProperty("Achievement", "MeiRiAchieveDate");
+    }
+    public void SetMeiRiAchieveDate(string date)
+    {
+        SetProperty("Achievement", "MeiRiAchieveDate", date);
     }
     public void SetMeiRiAchievementIds(int[] ids)
     {

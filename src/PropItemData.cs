@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -6,8 +5,10 @@ using UnityEngine;
 /// </summary>
 public class PropItemData : MonoBehaviour
 {
+    public EasyFontTextMesh numberText;
+
     public void SetNumberText(int number)
     {
-        throw new NotImplementedException("part D");
+        numberText.text = "X" + number;
     }
 }

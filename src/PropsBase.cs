@@ -1,35 +1,89 @@
-using System;
+using System.Collections;
 using UnityEngine;
 
+/// <summary>
+/// A prop of the item groups (coins, score and energy items, magnet, must-kill, gifts, event
+/// markers). Picking it up hides it; the magnet pulls it to the player first.
+/// </summary>
 public class PropsBase : ItemBase
 {
+    // How far ahead of the player the prop starts its own animation (PlayItemAnimation).
+    const float ShowDistance = 50f;
+    // Seconds the magnet takes to bring a prop to the player.
+    public const float AbsorbTime = 0.3f;
+
+    Vector3 startPos;
+    bool isShown;
+
     public override void GetItem()
     {
-        throw new NotImplementedException("part D");
+        HideObj();
     }
 
     public override void PlayItemAnimation()
     {
-        throw new NotImplementedException("part D");
     }
 
+    /// <summary>
+    /// Keeps the place that Reset puts it back to.
+    /// </summary>
     public override void Init()
     {
-        throw new NotImplementedException("part D");
+        startPos = transform.localPosition;
+        isUseAbsorbing = false;
+        isShown = false;
     }
 
     public override void Reset()
     {
-        throw new NotImplementedException("part D");
+        StopAllCoroutines();
+        transform.localPosition = startPos;
+        isUseAbsorbing = false;
+        isShown = false;
+        gameObject.SetActive(true);
     }
 
     public void HideObj()
     {
-        throw new NotImplementedException("part D");
+        gameObject.SetActive(false);
     }
 
+    void Update()
+    {
+        if (!isShown && PlayerController.Instance != null
+            && transform.position.z - PlayerController.Instance.transform.position.z < ShowDistance)
+        {
+            isShown = true;
+            PlayItemAnimation();
+        }
+    }
+
+    /// <summary>
+    /// The magnet's pull: flies to the target over AbsorbTime, then is picked up. Gifts, stones and
+    /// event markers (ItemType from NewGuangZhiKuiZengGift on) stay where they are.
+    /// </summary>
     public override void UseAbsorbAnim(Transform target)
     {
-        throw new NotImplementedException("part D");
+        if (itemType >= ItemType.NewGuangZhiKuiZengGift || !gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        StartCoroutine(Absorb(target));
+    }
+
+    IEnumerator Absorb(Transform target)
+    {
+        Vector3 from = transform.position;
+        float time = 0;
+        while (time < AbsorbTime)
+        {
+            if (!MonoSingletonBase<GameData>.Instance.IsPause)
+            {
+                time += Time.deltaTime;
+                transform.position = Vector3.Lerp(from, target.position + Vector3.up, time / AbsorbTime);
+            }
+            yield return 0;
+        }
+        GetItem();
     }
 }

@@ -17,6 +17,11 @@ public class QuitGameBoxControl : UIBoxBase
     public override void Show()
     {
         PayBuildPayManage.Instance.Exit();
+        // Slides down from hidePos over the dimmed menu, the way Hide takes it back.
+        transform.localPosition = hidePos;
+        gameObject.SetActive(true);
+        BlackBGControl.Instance.ShowBlackBG(9, playTime, 0.5f, EventLayer.UI);
+        HOTween.To(transform, playTime, new TweenParms().Prop("localPosition", Vector3.zero).Ease(EaseType.EaseOutBack));
     }
 
     public override void Hide()

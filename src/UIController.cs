@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The menu's boxes, each a child named after its UIBoxType. Show opens a box and makes it the
-/// current one; Hide only keeps that record, since each box's own Hide calls it.
+/// The menu's boxes, each a child named after its UIBoxType, each Init once at Start. Show opens a
+/// box and makes it the current one; Hide only keeps that record, since each box's own Hide calls it,
+/// and brings the main interface back when it becomes current; Back hands the back key to the current box.
 /// </summary>
 public class UIController : MonoBehaviour
 {
@@ -35,6 +36,14 @@ public class UIController : MonoBehaviour
         }
     }
 
+    void Start()
+    {
+        foreach (UIBoxBase box in boxes.Values)
+        {
+            box.Init();
+        }
+    }
+
     public void Show(UIBoxType boxType)
     {
         curBoxType = boxType;
@@ -47,7 +56,13 @@ public class UIController : MonoBehaviour
         if (curBoxType == boxType)
         {
             curBoxType = UIBoxType.MainInterface;
+            mainInterface.Show();
         }
+    }
+
+    public void Back()
+    {
+        boxes[curBoxType].Back();
     }
 
     public void HideOtherCamera()

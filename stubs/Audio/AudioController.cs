@@ -25,8 +25,6 @@ public class AudioController : SingletonMonoBehaviour<AudioController>
     /// <summary>Stops the sound; false if it was not playing.</summary>
     public static bool Stop(string audioID) { return Instance.playing.Remove(audioID); }
 
-    public static bool IsPlaying(string audioID) { return Instance.playing.Contains(audioID); }
-
     public static void PlayMusic(string audioID)
     {
         Instance.currentMusic = audioID;

@@ -24,8 +24,6 @@ namespace Holoville.HOTween
         public double fullDuration { get { return loops < 0 ? double.PositiveInfinity : delay + (double)duration * loops; } }
 
         public void Play() { isPaused = false; }
-        public void Pause() { isPaused = true; }
-        public void Kill() { killed = true; }
 
         /// <summary>Advances by dt seconds; true once complete or killed.</summary>
         internal bool Step(float dt)

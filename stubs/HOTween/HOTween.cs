@@ -1,5 +1,7 @@
 // Stand-in for the HOTween tween engine: runs its tweens once a frame through the engine stand-in's frame hook.
+using System;
 using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 namespace Holoville.HOTween
@@ -42,7 +44,7 @@ namespace Holoville.HOTween
         public static bool IsTweening(object target)
         {
             foreach (ABSTweenComponent t in tweens)
-                if (!t.killed && !t.isComplete && !t.isPaused && t.Targets(target)) return true;
+                if (!t.killed && !t.isComplete && !t.isPaused && !t.IsTargetGone() && t.Targets(target)) return true;
             return false;
         }
 
@@ -55,16 +57,20 @@ namespace Holoville.HOTween
 
         internal static void Remove(ABSTweenComponent tween) { tweens.Remove(tween); }
 
-        // One step of every tween; callbacks may add or kill tweens meanwhile.
+        // One step of every tween; callbacks may add or kill tweens meanwhile. A tween that throws is
+        // dropped and the others still run; the first error is then thrown on to the engine, which logs it.
         static void Update()
         {
+            Exception error = null;
             foreach (ABSTweenComponent t in tweens.ToArray())
             {
                 if (t.killed) continue;
                 if (t.IsTargetGone()) { t.killed = true; continue; }
-                t.Step(t.updateType == UpdateType.TimeScaleIndependentUpdate ? Time.unscaledDeltaTime : Time.deltaTime);
+                try { t.Step(t.updateType == UpdateType.TimeScaleIndependentUpdate ? Time.unscaledDeltaTime : Time.deltaTime); }
+                catch (Exception e) { t.killed = true; error = error ?? e; }
             }
             tweens.RemoveAll(t => t.killed || t.isComplete);
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
     }
 }

@@ -20,9 +20,6 @@ namespace PathologicalGames
             PoolManager.Pools.Add(this);
         }
 
-        /// <summary>The pool's own object (despawned instances wait under it).</summary>
-        public Transform group { get { return transform; } }
-
         public Transform Spawn(string prefabName) { return Spawn(prefabName, null); }
 
         /// <summary>A despawned instance of the prefab, else a new one (Resources.Load + Instantiate; a name
@@ -52,12 +49,6 @@ namespace PathologicalGames
             instance.gameObject.SetActive(false);
             instance.parent = transform;
             despawned[prefabName].Add(instance);
-        }
-
-        /// <summary>True if the instance came from this pool and is not despawned.</summary>
-        public bool IsSpawned(Transform instance)
-        {
-            return instance != null && prefabOf.TryGetValue(instance, out string p) && !despawned[p].Contains(instance);
         }
 
         Transform TakeDespawned(string prefabName)

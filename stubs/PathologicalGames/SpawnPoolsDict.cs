@@ -19,15 +19,13 @@ namespace PathologicalGames
             }
         }
 
-        public SpawnPool Create(string poolName)
+        SpawnPool Create(string poolName)
         {
             SpawnPool pool = new GameObject(poolName).AddComponent<SpawnPool>(); // its Awake adds it here
             pool.poolName = poolName;
             pools[poolName] = pool;
             return pool;
         }
-
-        public bool ContainsKey(string poolName) { return pools.TryGetValue(poolName, out SpawnPool pool) && pool != null; }
 
         internal void Add(SpawnPool pool) { pools[pool.poolName] = pool; }
     }

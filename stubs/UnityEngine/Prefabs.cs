@@ -3,7 +3,9 @@
 // Format, one line per object:   PrefabName/child/child: Component, Component (x, y, z)
 // The path's first part is the prefab's name (Resources.Load and SpawnPool.Spawn use the last part of their path),
 // further parts are children, created in the order they first appear; components are type names (game scripts,
-// UnityEngine or library types); the optional (x, y, z) is the object's local position. "#" starts a comment line.
+// UnityEngine or library types), and an entry "Tag=Name" sets the object's tag instead, "field=value" a public field
+// of its scripts (a number, bool, string or enum member name: the value a prefab holds); the optional (x, y, z) is the
+// object's local position. "#" starts a comment line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +35,7 @@ namespace UnityEngine
             {
                 template = new GameObject(name);
                 var scripts = new List<MonoBehaviour>();
+                var values = new List<(GameObject go, string field, string value)>();
                 foreach (var (path, components, position) in Lines())
                 {
                     if (path[0] != name) continue;
@@ -50,17 +53,34 @@ namespace UnityEngine
                     if (position.HasValue) t.localPosition = position.Value;
                     foreach (string typeName in components)
                     {
+                        if (typeName.StartsWith("Tag=")) { t.owner.tag = typeName.Substring(4); continue; }
+                        int eq = typeName.IndexOf('=');
+                        if (eq > 0) { values.Add((t.owner, typeName.Substring(0, eq).Trim(), typeName.Substring(eq + 1).Trim())); continue; }
                         Type type = ResolveType(typeName);
                         if (type == null) { Debug.LogError("Prefabs.txt: no component type '" + typeName + "' (prefab " + name + ")"); continue; }
                         if (type == typeof(Transform)) continue;
                         if (Scripts.Add(t.owner, type, -1) is MonoBehaviour mb) scripts.Add(mb);
                     }
                 }
+                foreach (var (go, field, value) in values) SetField(go, field, value, name);
                 foreach (MonoBehaviour mb in scripts) Binder.Bind(mb, 0);
             }
             finally { Building = was; }
             templates[name] = template;
             return template;
+        }
+
+        static void SetField(GameObject go, string field, string value, string prefab)
+        {
+            bool found = false;
+            foreach (Component c in go.components)
+            {
+                FieldInfo f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public);
+                if (f == null) continue;
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+                found = true;
+            }
+            if (!found) Debug.LogError("Prefabs.txt: no public field '" + field + "' on " + go.name + " (prefab " + prefab + ")");
         }
 
         static List<(string[], string[], Vector3?)> Lines()

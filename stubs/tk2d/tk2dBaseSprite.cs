@@ -1,9 +1,8 @@
-// Stand-in for 2D Toolkit's tk2dBaseSprite: holds the sprite, color, scale and sorting order set; nothing is drawn.
+// Stand-in for 2D Toolkit's tk2dBaseSprite: holds the sprite name, color, scale and sorting order set; nothing is drawn.
 using UnityEngine;
 
 public class tk2dBaseSprite : MonoBehaviour
 {
-    public int spriteId;
     /// <summary>The name last given to SetSprite (there is no sprite collection to look it up in).</summary>
     public string spriteName;
     public Color color = Color.white;
@@ -11,5 +10,4 @@ public class tk2dBaseSprite : MonoBehaviour
     public int SortingOrder;
 
     public bool SetSprite(string newSpriteName) { spriteName = newSpriteName; return true; }
-    public void SetSprite(int newSpriteId) { spriteId = newSpriteId; }
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 public class tk2dTextMesh : MonoBehaviour
 {
     public string text = "";
-    public Color color = Color.white;
     public int SortingOrder;
 
     /// <summary>Builds the mesh in 2D Toolkit; nothing to build here.</summary>
