@@ -52,6 +52,14 @@ public static class Program
                 Print(printed + 1);
             }
         }
+        // part E: the run goes on, dodging, until level 1's goal is met and its result screen is up.
+        while (Time.frameCount < 30 * 180 && !ScoreBox.Instance.gameObject.activeSelf)
+        {
+            Vector3? dodge = DodgeSwipe();
+            if (dodge.HasValue) Swipe(dodge.Value); else Engine.Frame(FrameTime);
+            for (; printed < Time.frameCount / 30; printed++) Print(printed + 1);
+        }
+        Console.WriteLine("Result: " + ScoreBox.Instance.TitleText.text + ", stars " + MissionState.Instance.MissionAlreadyGet);
         PlayerData.Instance.SaveData();
         Console.WriteLine("Saved: coins=" + PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin)
             + " jewels=" + PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel)
@@ -60,6 +68,24 @@ public static class Program
             + " stars=" + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetLevelStarState(), "|"));
         Console.WriteLine("Daily tasks' progress: " + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetMeiRiAchieveState(), "|"));
         Console.WriteLine("Script errors: " + Engine.ScriptErrors.Count);
+    }
+
+    /// <summary>
+    /// When an obstacle lies up to 24 ahead in the player's lane: the swipe to a neighbouring lane clear of one.
+    /// </summary>
+    static Vector3? DodgeSwipe()
+    {
+        Vector3 pos = PlayerController.Instance.transform.position;
+        bool[] blocked = new bool[3];
+        foreach (ObstacleBase obstacle in CreateItemGroupManage.Instance.GetComponentsInChildren<ObstacleBase>())
+        {
+            Vector3 at = obstacle.transform.position;
+            if (at.z > pos.z && at.z < pos.z + 24 && Mathf.Abs(at.x) < 2f) blocked[Mathf.RoundToInt(at.x / 1.8f) + 1] = true;
+        }
+        int lane = Mathf.RoundToInt(pos.x / 1.8f) + 1;
+        if (!PlayerController.Instance.isCanTouch || !blocked[lane]) return null;
+        if (lane > 0 && !blocked[lane - 1]) return new Vector3(-200, 0, 0);
+        return lane < 2 && !blocked[lane + 1] ? new Vector3(200, 0, 0) : (Vector3?)null;
     }
 
     static string Direction(Vector3 swipe)

@@ -9,11 +9,10 @@ using Xunit;
 public class AchievementTests
 {
     // The menu built again, as on coming back from a run: its boxes Init at the first frame.
-    static PlayerData Reopen()
+    static void Reopen()
     {
         Application.LoadLevel("UIScene");
         GameWorld.Frames(1);
-        return PlayerData.Instance;
     }
 
     static void Tap(Component target, string handler)
@@ -244,6 +243,28 @@ public class AchievementTests
         Assert.Equal(9, data.GetItemNum(PlayerData.ItemType.Jewel));
         Assert.Equal(new[] { 103 }, data.GetModelState());
         Assert.Equal("LV.3", part.origTitle.text);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void TheHeroBoxLeadsToTheLevelListOrWithStrengthToAnEndlessRun()
+    {
+        GameWorld.OpenMenu(signedInToday: true);
+        Tap(MainInterfaceControl.Instance, "XunBaoOnClick");
+        Tap(ModelBox.Instance, "StartOnClick");
+        Assert.Equal(UIBoxType.DuplicateBox, UIController.Instance.curBoxType);
+
+        PlayerData data = PlayerData.Instance;
+        data.SetGameMode(PlayerData.GameMode.WuJin.ToString());
+        data.SetStrength(1);   // the endless run costs 2
+        UIController.Instance.Show(UIBoxType.ModelBox);
+        Tap(ModelBox.Instance, "StartOnClick");
+        Assert.Equal(UIBoxType.ShopBox, UIController.Instance.curBoxType);
+        data.SetStrength(5);
+        Tap(ModelBox.Instance, "StartOnClick");
+        GameWorld.Seconds(6);
+        Assert.Equal("PlayGameScene", Application.loadedLevelName);
+        Assert.Equal(3, data.GetStrength());
         Assert.Empty(Engine.ScriptErrors);
     }
 }

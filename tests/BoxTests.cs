@@ -9,6 +9,7 @@ public class BoxTests
 {
     static GameBackClickManage.ShowType Shown { get { return GameBackClickManage.Instance.CurShowType; } }
     static int Coins { get { return PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin); } }
+    static GameEventLayerController.EventLayer Clicked { get { return GameEventLayerController.Instance.CurEventLayer; } }
 
     static void Back()
     {
@@ -30,6 +31,7 @@ public class BoxTests
         Back();
         Assert.True(data.IsPause);
         Assert.Equal(GameBackClickManage.ShowType.PauseBox, Shown);
+        Assert.Equal(GameEventLayerController.EventLayer.Dialog, Clicked);
         float distance = data.RunDistance;
         GameWorld.Seconds(1);
         Assert.Equal(distance, data.RunDistance);
@@ -47,6 +49,8 @@ public class BoxTests
         GameWorld.Seconds(1);
         Assert.False(data.IsPause);
         Assert.Equal(GameBackClickManage.ShowType.Game, Shown);
+        Assert.Equal(GameEventLayerController.EventLayer.UI, Clicked);
+        Assert.Equal(1 << 5, GameEventLayerController.Instance.UICamera.raycastLayerMask);
         GameWorld.Seconds(1);
         Assert.True(data.RunDistance > distance + 5);
         Assert.Empty(Engine.ScriptErrors);
@@ -125,6 +129,7 @@ public class BoxTests
         GameWorld.Seconds(1);
         Assert.False(GameGiftBox.Instance.gameObject.activeSelf);
         Assert.Equal(GameBackClickManage.ShowType.ModelBox, Shown);
+        Assert.Equal(GameEventLayerController.EventLayer.ThirdDialog, Clicked);
 
         PlayerData.Instance.AddItemNum(PlayerData.ItemType.Coin, 1000);
         Tap(part, "UpgradeOnClick");
@@ -133,6 +138,16 @@ public class BoxTests
         Assert.Equal(102, GameData.Instance.selectedModelId);
         Assert.Equal("LV.3", part.upgradeTitle.text);
         Assert.Equal("3", PauseBox.Instance.updateNote.text);
+
+        // Level 3 costs 2000 coins, level 4 the 10 jewels held; level 5 is sold for money, through billing.
+        PlayerData.Instance.AddItemNum(PlayerData.ItemType.Coin, 2000);
+        Tap(part, "UpgradeOnClick");
+        Tap(part, "UpgradeOnClick");
+        Assert.Equal(0, PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel));
+        Tap(part, "UpgradeOnClick");
+        Assert.Equal(104, PlayerData.Instance.GetSelectedModel());
+        Assert.Equal(GameBackClickManage.ShowType.OneKeyFullLevelBox, Shown);
+        Back();
 
         Back();
         Assert.False(GameModelBox.Instance.gameObject.activeSelf);

@@ -186,7 +186,7 @@ public class GoalTests
         PlayerData.Instance.SetShowRebornGuide(false);
         GameWorld.EnterRun();
         GameData data = GameData.Instance;
-        Assert.False(MissionState.Instance.gameObject.activeSelf);
+        Assert.False(UIManager.Instance.transform.Find("MissionState").gameObject.activeSelf);
         Assert.Equal(24f, data.maxRunSpeed);
 
         var speeds = new List<float>();
