@@ -197,9 +197,6 @@ public class GameUpgradePart : MonoBehaviour
 		else if(upgradeType.CompareTo("Money")==0)
 		{
 			Debug.Log("要钱升级啊、、、");
-			// A level sold for money (the last one) is bought through billing, as the full-level offer.
-			gameOneKeyFullLevelBox.ShowSecondSure(modelId);
-			return;
 		}
 		UpgradeModel();
 	}

@@ -139,15 +139,12 @@ public class BoxTests
         Assert.Equal("LV.3", part.upgradeTitle.text);
         Assert.Equal("3", PauseBox.Instance.updateNote.text);
 
-        // Level 3 costs 2000 coins, level 4 the 10 jewels held; level 5 is sold for money, through billing.
+        // Level 3 costs 2000 coins, level 4 the 10 jewels held.
         PlayerData.Instance.AddItemNum(PlayerData.ItemType.Coin, 2000);
         Tap(part, "UpgradeOnClick");
         Tap(part, "UpgradeOnClick");
         Assert.Equal(0, PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel));
-        Tap(part, "UpgradeOnClick");
         Assert.Equal(104, PlayerData.Instance.GetSelectedModel());
-        Assert.Equal(GameBackClickManage.ShowType.OneKeyFullLevelBox, Shown);
-        Back();
 
         Back();
         Assert.False(GameModelBox.Instance.gameObject.activeSelf);
