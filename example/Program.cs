@@ -68,6 +68,15 @@ public static class Program
             + " stars=" + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetLevelStarState(), "|"));
         Console.WriteLine("Daily tasks' progress: " + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetMeiRiAchieveState(), "|"));
         Console.WriteLine("Script errors: " + Engine.ScriptErrors.Count);
+        // part G: the next launch finds a returning player: the loading bar, the day's sign-in, then the menu.
+        Engine.Reset();
+        Application.LoadLevel("UIScene");
+        for (int i = 0; i < 120; i++) Engine.Frame(FrameTime);
+        Console.WriteLine("Next launch: sign-in box up=" + SigninBox.Instance.gameObject.activeSelf);
+        SigninBox.Instance.SendMessage("SigninOnClick");
+        for (int i = 0; i < 30; i++) Engine.Frame(FrameTime);
+        Console.WriteLine("Signed in: day " + PlayerData.Instance.GetSignInTimes() + ", coins=" + PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin)
+            + ", menu buttons up=" + MainInterfaceControl.Instance.buttons.activeSelf + ", script errors: " + Engine.ScriptErrors.Count);
     }
 
     /// <summary>

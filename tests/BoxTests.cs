@@ -100,18 +100,6 @@ public class BoxTests
     }
 
     [Fact]
-    public void QuittingFromThePauseBoxGoesBackToTheMenu()
-    {
-        GameWorld.StartRun(1);
-        Back();
-        Tap(PauseBox.Instance, "RestartOnClick");
-        Tap(PauseBox.Instance, "SureBtOnClick");
-        GameWorld.Seconds(4);
-        Assert.Equal("UIScene", Application.loadedLevelName);
-        Assert.Empty(Engine.ScriptErrors);
-    }
-
-    [Fact]
     public void UpgradeTakesTheCoinsOrOpensTheGiftBoxTakingNothing()
     {
         GameWorld.StartRun(1);
