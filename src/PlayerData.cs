@@ -552,7 +552,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     /// <returns></returns>
     public int GetManJiPercent(int aotemanId)
     {
-        // The id becomes the second-level key; callers pass the model kind, so model 203 reads ManJiPercent["2"].
+        // The id becomes the second-level key, for example model 203 reads ManJiPercent["203"].
         int percent = int.Parse(GetProperty("ManJiPercent", aotemanId.ToString()).ToString());
         return percent;
     }

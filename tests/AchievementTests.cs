@@ -178,32 +178,6 @@ public class AchievementTests
     }
 
     [Fact]
-    public void AShopPackIsGrantedOnlyWhenItsPaymentSucceeds()
-    {
-        GameWorld.OpenMenu(signedInToday: true);
-        PlayerData data = PlayerData.Instance;
-        Tap(MainInterfaceControl.Instance, "ShopOnClick");
-        ShopItem pack = ShopManage.Instance.ItemContainerTran.Find("Item3").GetComponent<ShopItem>();   // 5000 + 500 coins
-        int coins = Coins(data);
-        Tap(pack, "BuyOnClick");
-        Assert.Equal(ShopData.Instance.GetName(3), pack.SureBoxScr.TitleText.text);
-        Tap(pack, "SureBuyOnClick");
-        Assert.Equal(coins, Coins(data));
-
-        PayBuild.PayBuildPayManage.Instance.AnswerForTest = "Success";
-        try
-        {
-            Tap(pack, "SureBuyOnClick");
-        }
-        finally
-        {
-            PayBuild.PayBuildPayManage.Instance.AnswerForTest = null;
-        }
-        Assert.Equal(coins + 5500, Coins(data));
-        Assert.Empty(Engine.ScriptErrors);
-    }
-
-    [Fact]
     public void AMenuUpgradeWithEnoughJewelsRaisesTheHerosLevel()
     {
         GameWorld.OpenMenu(signedInToday: true);

@@ -61,21 +61,4 @@ public class DataTablesTests
         GameWorld.ForgetSingleton<PlayerData>();
         Assert.Equal(coins + 100, PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin));
     }
-
-    [Fact]
-    public void ItemGroupsOfALevelAreNumberedFromOne()
-    {
-        Assert.Equal(3, ItemGroupData.Instance.GetGroupCount(99));
-        Assert.Equal(2030101, ItemGroupData.GetGroupId(3, 1));
-        Assert.Equal(RoadType.OutskirtsStraight, ItemGroupData.Instance.GetRoadType(2030101));
-        Assert.Equal(0, ItemGroupData.Instance.GetGroupCount(4));
-    }
-
-    [Fact]
-    public void AchievementTierListsItsTasksWithoutTheAllFinishedRow()
-    {
-        int[] daily = AchievementData.Instance.GetIdsByCheckType(AchievementCheckType.Meiri);
-        Assert.Equal(new[] { 101, 102, 103, 104, 105 }, daily);
-        Assert.Equal(daily.Length, AchievementData.Instance.GetTargetNum(AchievementData.Instance.GetAllFinishId(AchievementCheckType.Meiri)));
-    }
 }

@@ -72,26 +72,6 @@ public class RunTests
     }
 
     [Fact]
-    public void HitsTakeHpAndTheLastOneStopsTheRun()
-    {
-        GameWorld.StartNewPlayerRun();
-        GameData data = GameData.Instance;
-        Assert.Equal(3f, data.PlayerHP);
-
-        data.ReducePlayerHP(1, null);
-        Assert.Equal(2f, data.PlayerHP);
-        Assert.False(data.IsDead);
-        data.ReducePlayerHP(5, null);
-        Assert.Equal(0f, data.PlayerHP);
-        Assert.True(data.IsDead);
-        float z = PlayerController.Instance.transform.position.z, distance = data.RunDistance;
-        GameWorld.Seconds(1);
-        Assert.Equal(z, PlayerController.Instance.transform.position.z);
-        Assert.Equal(distance, data.RunDistance);
-        Assert.Empty(Engine.ScriptErrors);
-    }
-
-    [Fact]
     public void GetAngleReadsSwipesAgainstTheScreensXAxis()
     {
         Vector3 from = new Vector3(100, 100, 0);

@@ -5,9 +5,6 @@ namespace Holoville.HOTween
     {
         internal int loops = 1;
         internal LoopType loopType;
-
-        /// <summary>-1 loops for ever.</summary>
-        public SequenceParms Loops(int count) { loops = count; return this; }
         public SequenceParms Loops(int count, LoopType type) { loops = count; loopType = type; return this; }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
     public sealed class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName) { componentMenu = menuName; }
-        public AddComponentMenu(string menuName, int order) : this(menuName) { }
         public string componentMenu { get; }
     }
 }

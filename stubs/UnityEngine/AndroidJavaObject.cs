@@ -1,9 +1,7 @@
 // Stand-in for the Unity engine's AndroidJavaObject: there is no Android device, calls are logged and nothing answers.
-using System;
-
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         protected readonly string className;
 
@@ -14,14 +12,7 @@ namespace UnityEngine
         }
 
         public void Call(string methodName, params object[] args) => Log("Call", methodName);
-        public T Call<T>(string methodName, params object[] args) { Log("Call", methodName); return Nothing<T>(methodName); }
-        public void CallStatic(string methodName, params object[] args) => Log("CallStatic", methodName);
-        public T CallStatic<T>(string methodName, params object[] args) { Log("CallStatic", methodName); return Nothing<T>(methodName); }
-        public T Get<T>(string fieldName) { Log("Get", fieldName); return Nothing<T>(fieldName); }
-        public void Set<T>(string fieldName, T value) => Log("Set", fieldName);
         public T GetStatic<T>(string fieldName) { Log("GetStatic", fieldName); return Nothing<T>(fieldName); }
-        public void SetStatic<T>(string fieldName, T value) => Log("SetStatic", fieldName);
-        public void Dispose() { }
 
         // A Java object asked for is an inert one (so `GetStatic<AndroidJavaObject>("currentActivity").Call(...)`
         // works and never answers); any other value is its default.

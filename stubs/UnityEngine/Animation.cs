@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine's (legacy) Animation: clips are named states whose normalizedTime advances while they play (no engine here).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Animation : Behaviour, IEnumerable
+    public class Animation : Behaviour
     {
         const string DefaultClip = "Default";
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -23,7 +22,6 @@ namespace UnityEngine
         }
 
         public bool isPlaying { get { foreach (AnimationState s in states.Values) if (s.playing) return true; return false; } }
-        public bool IsPlaying(string name) => states.TryGetValue(name, out AnimationState s) && s.playing;
 
         public bool Play() => Play(DefaultClip);
 
@@ -42,26 +40,11 @@ namespace UnityEngine
             return true;
         }
 
-        public void CrossFade(string animation) => Play(animation);
-        public void CrossFade(string animation, float fadeLength) => Play(animation);
-
         /// <summary>Stops and rewinds every clip.</summary>
         public void Stop()
         {
             foreach (AnimationState s in states.Values) { s.playing = false; s.normalizedTime = 0f; }
         }
-
-        public void Stop(string name)
-        {
-            if (states.TryGetValue(name, out AnimationState s)) { s.playing = false; s.normalizedTime = 0f; }
-        }
-
-        public void Rewind() { foreach (AnimationState s in states.Values) s.normalizedTime = 0f; }
-        public void Rewind(string name) => this[name].normalizedTime = 0f;
-        public void Sample() { }
-        public int GetClipCount() => states.Count;
-
-        public IEnumerator GetEnumerator() => new List<AnimationState>(states.Values).GetEnumerator();
 
         // Engine.Frame, while the object is active and this enabled.
         internal void Advance(float deltaTime)

@@ -10,12 +10,10 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public float weight { get; set; } = 1f;
         public WrapMode wrapMode { get; set; } = WrapMode.Default;
-        public bool enabled { get => playing; set => playing = value; }
 
         /// <summary>Advances with Time while the clip plays; stops at 1 (and the clip stops) unless the clip
         /// loops (Loop/PingPong keep counting, ClampForever holds at 1 and keeps playing).</summary>
         public float normalizedTime { get; set; }
-        public float time { get => normalizedTime * length; set => normalizedTime = value / length; }
 
         internal AnimationState Copy() => new AnimationState
         {

@@ -14,11 +14,6 @@ namespace UnityEngine
         /// <summary>Set by Quit() (there is no player to close); tests and the host read it.</summary>
         public static bool quitRequested { get; private set; }
 
-        public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-
         /// <summary>GAME_DATA_PATH if set, else &lt;temp&gt;/GameSave; created if missing. Read on each access.</summary>
         public static string persistentDataPath
         {

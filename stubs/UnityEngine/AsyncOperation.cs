@@ -4,8 +4,5 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 }

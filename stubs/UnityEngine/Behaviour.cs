@@ -17,7 +17,5 @@ namespace UnityEngine
                     Scripts.Send(mb, value ? "OnEnable" : "OnDisable");
             }
         }
-
-        public bool isActiveAndEnabled => enabledState && owner != null && owner.activeInHierarchy;
     }
 }

@@ -8,25 +8,7 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public Color backgroundColor { get; set; } = Color.black;
-        public float aspect => (float)Screen.width / Screen.height;
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
-
-        /// <summary>The first enabled camera tagged "MainCamera" on an active object, else null (as Unity).</summary>
-        public static Camera main
-        {
-            get
-            {
-                foreach (GameObject go in Engine.LiveObjects())
-                    if (go.tag == "MainCamera" && go.activeInHierarchy && go.GetComponent<Camera>() is Camera c && c.enabled) return c;
-                return null;
-            }
-        }
 
         // Pixels per world unit at the given distance in front of the camera.
         float PixelsPerUnit(float distance) => orthographic
@@ -48,14 +30,5 @@ namespace UnityEngine
             var local = new Vector3((position.x - Screen.width / 2f) / ppu, (position.y - Screen.height / 2f) / ppu, position.z);
             return transform.position + transform.rotation * local;
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 s = WorldToScreenPoint(position);
-            return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
-        }
-
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-            => ScreenToWorldPoint(new Vector3(position.x * Screen.width, position.y * Screen.height, position.z));
     }
 }

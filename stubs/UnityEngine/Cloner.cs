@@ -18,16 +18,14 @@ namespace UnityEngine
 
         internal static Dictionary<Object, Object> NewMap() => new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 
-        /// <summary>The copy (named "Name(Clone)") is a root, placed at position/rotation if given; it wakes
+        /// <summary>The copy (named "Name(Clone)") is a root; it wakes
         /// once fully built, if active.</summary>
-        internal static GameObject Clone(GameObject original, Dictionary<Object, Object> map, Vector3? position = null, Quaternion? rotation = null)
+        internal static GameObject Clone(GameObject original, Dictionary<Object, Object> map)
         {
             var pairs = new List<(Component from, Component to)>();
             GameObject copy = Build(original, null, map, pairs);
             copy.name = original.name + "(Clone)";
             foreach (var (from, to) in pairs) to.CopyFrom(from, map);
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             if (original.activeState) copy.SetActive(true);
             return copy;
         }

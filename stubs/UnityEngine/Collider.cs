@@ -5,6 +5,5 @@ namespace UnityEngine
     {
         /// <summary>A disabled collider takes no part in trigger checks.</summary>
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
     }
 }

@@ -104,7 +104,6 @@ namespace UnityEngine
 
         /// <summary>Runs once a frame, after Update and coroutines, before LateUpdate (HOTween).</summary>
         public static void AddFrameHook(Action hook) => frameHooks.Add(hook);
-        public static void RemoveFrameHook(Action hook) => frameHooks.Remove(hook);
 
         /// <summary>Host: sends OnApplicationPause(paused) to the scripts of every active object.</summary>
         public static void ApplicationPause(bool paused)
@@ -189,9 +188,6 @@ namespace UnityEngine
             foreach (PendingInvoke p in invokes)
                 if (p.target == target && (methodName == null || p.methodName == methodName)) p.cancelled = true;
         }
-
-        internal static bool IsInvoking(MonoBehaviour target, string methodName)
-            => invokes.Exists(p => !p.cancelled && p.target == target && (methodName == null || p.methodName == methodName));
 
         static void RunInvokes()
         {

@@ -11,8 +11,6 @@ namespace UnityEngine
         internal bool isTemplate;          // a prefab kept by Resources, out of the scene
         internal bool dontDestroyOnLoad;   // meaningful on roots
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -26,7 +24,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool isStatic { get; set; }
         public bool activeSelf => activeState;
 
         public bool activeInHierarchy
@@ -75,15 +72,6 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-                if (c.GetType().Name == type) return c;
-            return null;
-        }
-
-        public T[] GetComponents<T>() => Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
         public Component[] GetComponents(Type type) => components.FindAll(type.IsInstanceOfType).ToArray();
 
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
@@ -115,31 +103,9 @@ namespace UnityEngine
             foreach (Transform child in t.children) Collect(child, type, includeInactive, found);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parentTransform)
-            {
-                Component c = t.owner.GetComponent(typeof(T));
-                if (c != null) return (T)(object)c;
-            }
-            return default(T);
-        }
-
         /// <summary>Calls the named method (any access, inherited too; with the value if it takes one) on every
         /// script of this object. Nothing happens on an inactive object.</summary>
-        public void SendMessage(string methodName) => Scripts.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => Scripts.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => Scripts.SendMessage(this, methodName, null, false, options);
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => Scripts.SendMessage(this, methodName, value, true, options);
-
-        /// <summary>SendMessage to this object and all its active descendants.</summary>
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            foreach (Transform t in GetComponentsInChildren<Transform>())
-                Scripts.SendMessage(t.owner, methodName, value, value != null, SendMessageOptions.DontRequireReceiver);
-        }
+        public void SendMessage(string methodName) => Scripts.SendMessage(this, methodName);
 
         /// <summary>The first active object of that name; "a/b" is a path (a leading "/" means a root).</summary>
         public static GameObject Find(string name)
@@ -162,23 +128,6 @@ namespace UnityEngine
                 if (found != null && found.owner.activeInHierarchy) return found.owner;
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.LiveObjects())
-                if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var found = new List<GameObject>();
-            foreach (GameObject go in Engine.LiveObjects())
-                if (go.tag == tag && go.activeInHierarchy) found.Add(go);
-            return found.ToArray();
         }
     }
 }

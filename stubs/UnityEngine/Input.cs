@@ -7,31 +7,18 @@ namespace UnityEngine
     {
         static readonly bool[] held = new bool[3], heldLastFrame = new bool[3], down = new bool[3], up = new bool[3];
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
-        static Touch[] touchList = new Touch[0];
 
         /// <summary>Screen pixels; the host or a test sets it.</summary>
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         /// <summary>Host/test: holds or releases a mouse button; GetMouseButtonDown/Up follow from frame to frame.</summary>
         public static void SetMouseButton(int button, bool isHeld) => held[button] = isHeld;
 
         /// <summary>Host/test: GetKeyDown(key) (and GetKey) is true during the next frame only.</summary>
         public static void PressKey(KeyCode key) => pressed.Add(key);
-
-        /// <summary>Host/test: the touches seen from now on (none by default).</summary>
-        public static void SetTouches(params Touch[] touches) => touchList = touches ?? new Touch[0];
-
-        public static bool GetMouseButton(int button) => held[button];
         public static bool GetMouseButtonDown(int button) => down[button];
         public static bool GetMouseButtonUp(int button) => up[button];
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => false;
-        public static bool anyKeyDown => keysDown.Count > 0 || down[0] || down[1] || down[2];
-        public static int touchCount => touchList.Length;
-        public static Touch[] touches => (Touch[])touchList.Clone();
-        public static Touch GetTouch(int index) => touchList[index];
 
         // Called by Engine.Frame before the scripts run.
         internal static void NextFrame()
@@ -52,7 +39,6 @@ namespace UnityEngine
             for (int i = 0; i < held.Length; i++) held[i] = heldLastFrame[i] = down[i] = up[i] = false;
             pressed.Clear();
             keysDown.Clear();
-            touchList = new Touch[0];
             mousePosition = Vector3.zero;
         }
     }

@@ -11,10 +11,6 @@ namespace UnityEngine
         [NonSerialized] internal bool awoken, started;
         [NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message) => Debug.Log(message);
-
         /// <summary>Runs the enumerator now up to its first yield, then once a frame after Update: yield null
         /// or a number waits a frame, WaitForSeconds waits scaled time, a nested IEnumerator or Coroutine is
         /// waited for, an AsyncOperation until done. Stops when the object is deactivated or destroyed.</summary>
@@ -35,8 +31,6 @@ namespace UnityEngine
             return Start((IEnumerator)m.Invoke(this, args), methodName);
         }
 
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-
         Coroutine Start(IEnumerator routine, string methodName)
         {
             if (routine == null) return null;
@@ -53,7 +47,6 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) => coroutines.FindAll(c => c.root == routine).ForEach(c => c.Stop());
-        public void StopCoroutine(Coroutine routine) => routine?.Stop();
         public void StopCoroutine(string methodName) => coroutines.FindAll(c => c.methodName == methodName).ForEach(c => c.Stop());
         public void StopAllCoroutines() { foreach (Coroutine c in coroutines.ToArray()) c.Stop(); }
 
@@ -62,10 +55,6 @@ namespace UnityEngine
 
         /// <summary>Calls it after time seconds, then every repeatRate seconds until CancelInvoke.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
     }
 }

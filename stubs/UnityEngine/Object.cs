@@ -31,20 +31,18 @@ namespace UnityEngine
         /// <summary>Copies a GameObject tree (or the tree of a component, returning the copy's component, or a
         /// Material). Serialized fields are copied; references inside the tree point to the copies; the copy
         /// then wakes (Awake/OnEnable) if it is active. A prefab from Resources gives an active copy.</summary>
-        public static Object Instantiate(Object original) => Copy(original, null, null);
+        public static Object Instantiate(Object original) => Copy(original);
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Copy(original, position, rotation);
-
-        static Object Copy(Object original, Vector3? position, Quaternion? rotation)
+        static Object Copy(Object original)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             switch (original)
             {
-                case GameObject go: return Cloner.Clone(go, Cloner.NewMap(), position, rotation);
+                case GameObject go: return Cloner.Clone(go, Cloner.NewMap());
                 case Component c:
                     {
                         var map = Cloner.NewMap();
-                        Cloner.Clone(c.gameObject, map, position, rotation);
+                        Cloner.Clone(c.gameObject, map);
                         return map[c];
                     }
                 case Material m: return new Material(m);
@@ -58,9 +56,6 @@ namespace UnityEngine
         /// <summary>Destroys a GameObject (with its children) or a component at the end of the frame,
         /// or t seconds later.</summary>
         public static void Destroy(Object obj, float t = 0f) => Engine.DestroyLater(obj, t);
-
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
 
         /// <summary>The root of the object survives scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
@@ -95,7 +90,5 @@ namespace UnityEngine
             }
             return found.ToArray();
         }
-
-        public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
     }
 }

@@ -66,15 +66,6 @@ namespace UnityEngine
             return FromMatrix(r.x, u.x, f.x, r.y, u.y, f.y, r.z, u.z, f.z);
         }
 
-        public static Quaternion FromToRotation(Vector3 from, Vector3 to)
-        {
-            Vector3 axis = Vector3.Cross(from, to);
-            float angle = Vector3.Angle(from, to);
-            if (axis.sqrMagnitude < 1E-12f)
-                return angle < 90f ? identity : AngleAxis(180f, Math.Abs(from.x) < 0.9f ? Vector3.Cross(from, Vector3.right) : Vector3.Cross(from, Vector3.up));
-            return AngleAxis(angle, axis);
-        }
-
         // Rotation matrix (rows) to quaternion.
         static Quaternion FromMatrix(float m00, float m01, float m02, float m10, float m11, float m12, float m20, float m21, float m22)
         {
@@ -105,19 +96,12 @@ namespace UnityEngine
 
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
         public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
 
         static Quaternion Normalize(Quaternion q)
         {
             float m = (float)Math.Sqrt(Dot(q, q));
             return m < Mathf.Epsilon ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
         }
-
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
 
         public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
         {
@@ -136,12 +120,6 @@ namespace UnityEngine
             return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
         }
 
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            return angle == 0f ? to : Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
-        }
-
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
             a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
@@ -158,9 +136,6 @@ namespace UnityEngine
                 (xy + wz) * v.x + (1f - (xx + zz)) * v.y + (yz - wx) * v.z,
                 (xz - wy) * v.x + (yz + wx) * v.y + (1f - (xx + yy)) * v.z);
         }
-
-        public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
         public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
         public override bool Equals(object other) => other is Quaternion q && Equals(q);

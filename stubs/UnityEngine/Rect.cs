@@ -8,19 +8,6 @@ namespace UnityEngine
         public float x, y, width, height;
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-
-        public float xMin => x;
-        public float yMin => y;
-        public float xMax => x + width;
-        public float yMax => y + height;
-        public Vector2 position => new Vector2(x, y);
-        public Vector2 size => new Vector2(width, height);
-        public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
-        public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-        public bool Contains(Vector3 p) => Contains((Vector2)p);
-
-        public static bool operator ==(Rect a, Rect b) => a.Equals(b);
-        public static bool operator !=(Rect a, Rect b) => !a.Equals(b);
         public bool Equals(Rect o) => x.Equals(o.x) && y.Equals(o.y) && width.Equals(o.width) && height.Equals(o.height);
         public override bool Equals(object other) => other is Rect r && Equals(r);
         public override int GetHashCode() => HashCode.Combine(x, y, width, height);

@@ -3,11 +3,8 @@ namespace UnityEngine
 {
     public static class RenderSettings
     {
-        public static bool fog { get; set; }
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
-        public static float fogDensity { get; set; }
-        public static Color fogColor { get; set; } = Color.gray;
         public static Color ambientLight { get; set; } = Color.gray;
     }
 }

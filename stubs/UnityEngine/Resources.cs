@@ -13,8 +13,6 @@ namespace UnityEngine
         /// (from Prefabs.txt, or a blank GameObject of that name if not listed). Instantiate builds copies.</summary>
         public static Object Load(string path) => Load(path, typeof(Object));
 
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             Type type = systemTypeInstance ?? typeof(Object);
@@ -44,8 +42,6 @@ namespace UnityEngine
             texts[file] = asset;
             return asset;
         }
-
-        public static void UnloadUnusedAssets() { }
 
         internal static void Reset()
         {

@@ -59,14 +59,14 @@ namespace UnityEngine
                 script.StartCoroutine(routine);
         }
 
-        internal static void SendMessage(GameObject go, string name, object value, bool withValue, SendMessageOptions options)
+        internal static void SendMessage(GameObject go, string name)
         {
             if (go == null || !go.activeInHierarchy) return;
             bool received = false;
             foreach (Component c in go.components.ToArray())
                 if (c is MonoBehaviour mb && !mb.destroyed)
-                    received |= Send(mb, name, value, withValue);
-            if (!received && options == SendMessageOptions.RequireReceiver)
+                    received |= Send(mb, name);
+            if (!received)
                 Debug.LogError("SendMessage " + name + " has no receiver! (" + go.name + ")");
         }
 

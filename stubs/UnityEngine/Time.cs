@@ -9,14 +9,10 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float smoothDeltaTime => deltaTime;
-        public static float time => (float)scaledTime;
-        public static float unscaledTime => (float)realTime;
         public static float realtimeSinceStartup => (float)realTime;
-        public static float timeSinceLevelLoad => (float)(scaledTime - levelLoadTime);
         public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static float maximumDeltaTime { get; set; } = 1f / 3f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         internal static double levelLoadTime;
 
         internal static void Reset()

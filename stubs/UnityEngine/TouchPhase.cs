@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's TouchPhase (no engine here).
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { }
 }

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's Transform: hierarchy plus local/world position, rotation and scale (no engine here).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform parentTransform;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
@@ -16,7 +15,6 @@ namespace UnityEngine
         public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Quaternion localRotation { get => localRot; set => localRot = value; }
         public Vector3 localScale { get => localScl; set => localScl = value; }
-        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
 
         public Vector3 position
         {
@@ -35,17 +33,11 @@ namespace UnityEngine
         /// <summary>World scale, as the product of the local scales (rotation skew ignored).</summary>
         public Vector3 lossyScale => parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl);
 
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 local = localPos + localRot * Vector3.Scale(localScl, p);
             return parentTransform == null ? local : parentTransform.TransformPoint(local);
         }
-
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -56,33 +48,17 @@ namespace UnityEngine
 
         static float Div(float a, float b) => b == 0f ? 0f : a / b;
 
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-
         /// <summary>Setting it keeps the world position, rotation and scale, as Unity does.</summary>
         public Transform parent { get => parentTransform; set => SetParent(value, true); }
         public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public int GetSiblingIndex() => parentTransform?.children.IndexOf(this) ?? 0;
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform == null) return;
-            List<Transform> list = parentTransform.children;
-            list.Remove(this);
-            list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-        }
 
         public bool IsChildOf(Transform other)
         {
             for (Transform t = this; t != null; t = t.parentTransform) if (t == other) return true;
             return false;
         }
-
-        public void SetParent(Transform newParent) => SetParent(newParent, true);
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -108,11 +84,6 @@ namespace UnityEngine
             if (wasActive != owner.activeInHierarchy) Scripts.ActiveChanged(owner, !wasActive);
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform child in children.ToArray()) child.SetParent(null, true);
-        }
-
         /// <summary>The child of that name (inactive ones too); "a/b" walks down a path.</summary>
         public Transform Find(string name)
         {
@@ -130,19 +101,12 @@ namespace UnityEngine
         public Transform FindChild(string name) => Find(name);
 
         public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-        public void Translate(float x, float y, float z, Space relativeTo) => Translate(new Vector3(x, y, z), relativeTo);
 
         /// <summary>Self: along this transform's own axes (its rotation, not its scale); World: along world axes.</summary>
         public void Translate(Vector3 translation, Space relativeTo)
             => position += relativeTo == Space.World ? translation : rotation * translation;
 
-        public void Translate(Vector3 translation, Transform relativeTo)
-            => position += relativeTo == null ? translation : relativeTo.rotation * translation;
-
         public void Rotate(Vector3 eulerAngles) => Rotate(eulerAngles, Space.Self);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-        public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
 
         public void Rotate(Vector3 eulerAngles, Space relativeTo)
         {
@@ -150,26 +114,6 @@ namespace UnityEngine
             if (relativeTo == Space.Self) localRot = localRot * q;
             else rotation = q * rotation;
         }
-
-        public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
-        }
-
-        /// <summary>Enumerates the children (a snapshot).</summary>
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         internal override void CopyFrom(Component source, Dictionary<Object, Object> map)
         {

@@ -9,19 +9,10 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
-
-        public float this[int i]
-        {
-            get => i == 0 ? x : i == 1 ? y : i == 2 ? z : throw new IndexOutOfRangeException();
-            set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else throw new IndexOutOfRangeException(); }
-        }
 
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 one => new Vector3(1f, 1f, 1f);
         public static Vector3 up => new Vector3(0f, 1f, 0f);
-        public static Vector3 down => new Vector3(0f, -1f, 0f);
-        public static Vector3 left => new Vector3(-1f, 0f, 0f);
         public static Vector3 right => new Vector3(1f, 0f, 0f);
         public static Vector3 forward => new Vector3(0f, 0f, 1f);
         public static Vector3 back => new Vector3(0f, 0f, -1f);
@@ -29,47 +20,17 @@ namespace UnityEngine
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => Mathf.Sqrt(sqrMagnitude);
         public Vector3 normalized => Normalize(this);
-        public void Normalize() => this = Normalize(this);
-        public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 
         public static Vector3 Normalize(Vector3 v) { float m = v.magnitude; return m > kEpsilon ? v / m : zero; }
-        public static float Magnitude(Vector3 v) => v.magnitude;
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-        public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         public static Vector3 Cross(Vector3 a, Vector3 b)
             => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-        public void Scale(Vector3 s) { x *= s.x; y *= s.y; z *= s.z; }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Min(a.z, b.z));
-        public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y), Mathf.Max(a.z, b.z));
-        public static Vector3 Project(Vector3 v, Vector3 onNormal)
-        {
-            float d = Dot(onNormal, onNormal);
-            return d < Mathf.Epsilon ? zero : onNormal * Dot(v, onNormal) / d;
-        }
-        public static Vector3 ClampMagnitude(Vector3 v, float maxLength)
-            => v.sqrMagnitude > maxLength * maxLength ? v.normalized * maxLength : v;
-
-        public static float Angle(Vector3 from, Vector3 to)
-        {
-            float d = Mathf.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            return d < 1E-15f ? 0f : Mathf.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
-        }
-
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            Vector3 d = target - current;
-            float m = d.magnitude;
-            return m <= maxDistanceDelta || m == 0f ? target : current + d / m * maxDistanceDelta;
-        }
 
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
             => SmoothDamp(current, target, ref currentVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
-
-        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed)
-            => SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
 
         // Per axis like Mathf.SmoothDamp (Unity clamps the whole vector's change; close enough here).
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
@@ -97,8 +58,5 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Vector3 v && Equals(v);
         public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => FormattableString.Invariant($"({x:F1}, {y:F1}, {z:F1})");
-        public string ToString(string format) => "(" + x.ToString(format, System.Globalization.CultureInfo.InvariantCulture) + ", "
-            + y.ToString(format, System.Globalization.CultureInfo.InvariantCulture) + ", "
-            + z.ToString(format, System.Globalization.CultureInfo.InvariantCulture) + ")";
     }
 }

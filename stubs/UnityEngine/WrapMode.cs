@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's WrapMode (no engine here).
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+    public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
 }
