@@ -8,6 +8,13 @@ public abstract class ItemBase : MonoBehaviour {
 	/// </summary>
 	[HideInInspector]public bool isUseAbsorbing = false;
 	[HideInInspector]public bool IsHertPlayer = false;
+	/// <summary>
+	/// Set once the item has started its own animation; Reset clears it.
+	/// </summary>
+	protected bool isShown = false;
+
+	// How far ahead of the player an item starts its own animation (PlayItemAnimation).
+	const float ShowDistance = 50f;
 
 	/// <summary>
 	/// 玩家吃道具之后的效果实现.
@@ -33,6 +40,14 @@ public abstract class ItemBase : MonoBehaviour {
 	/// 道具飞行动画.
 	/// </summary>
 	public virtual void UseAbsorbAnim (Transform target) { }
+
+	void Update () {
+		if (!isShown && PlayerController.Instance != null
+			&& transform.position.z - PlayerController.Instance.transform.position.z < ShowDistance) {
+			isShown = true;
+			PlayItemAnimation ();
+		}
+	}
 
 	/// <summary>
 	/// Empty by default; subclasses override it to react to a must-kill effect.

@@ -9,9 +9,6 @@ using UnityEngine;
 /// </summary>
 public class ObstacleBase : ItemBase
 {
-    // How far ahead of the player the obstacle starts its own animation (PlayItemAnimation).
-    const float ShowDistance = 50f;
-
     public Vector3 attackedDirect = new Vector3(0, 0.259f, 0.966f);
     public Vector3 rotateDirect;
     public float attackedSpeed = 80;
@@ -23,7 +20,6 @@ public class ObstacleBase : ItemBase
     Quaternion startRot;
     float startFlytime;
     bool startActive;
-    bool isShown;
 
     public override void GetItem()
     {
@@ -92,16 +88,6 @@ public class ObstacleBase : ItemBase
         IsHertPlayer = false;
         isShown = false;
         gameObject.SetActive(true);
-    }
-
-    void Update()
-    {
-        if (!isShown && PlayerController.Instance != null
-            && transform.position.z - PlayerController.Instance.transform.position.z < ShowDistance)
-        {
-            isShown = true;
-            PlayItemAnimation();
-        }
     }
 
     /// <summary>

@@ -7,13 +7,10 @@ using UnityEngine;
 /// </summary>
 public class PropsBase : ItemBase
 {
-    // How far ahead of the player the prop starts its own animation (PlayItemAnimation).
-    const float ShowDistance = 50f;
     // Seconds the magnet takes to bring a prop to the player.
     public const float AbsorbTime = 0.3f;
 
     Vector3 startPos;
-    bool isShown;
 
     public override void GetItem()
     {
@@ -46,16 +43,6 @@ public class PropsBase : ItemBase
     public void HideObj()
     {
         gameObject.SetActive(false);
-    }
-
-    void Update()
-    {
-        if (!isShown && PlayerController.Instance != null
-            && transform.position.z - PlayerController.Instance.transform.position.z < ShowDistance)
-        {
-            isShown = true;
-            PlayItemAnimation();
-        }
     }
 
     /// <summary>
