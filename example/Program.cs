@@ -80,16 +80,19 @@ public static class Program
     }
 
     /// <summary>
-    /// When an obstacle lies up to 24 ahead in the player's lane: the swipe to a neighbouring lane clear of one.
+    /// When an obstacle that hurts lies up to 24 ahead in the player's lane (in an item group or on the road's
+    /// scenery): the swipe to a neighbouring lane clear of one. The monsters that do not hurt are run into.
     /// </summary>
-    static Vector3? DodgeSwipe()
+    public static Vector3? DodgeSwipe()
     {
         Vector3 pos = PlayerController.Instance.transform.position;
         bool[] blocked = new bool[3];
-        foreach (ObstacleBase obstacle in CreateItemGroupManage.Instance.GetComponentsInChildren<ObstacleBase>())
+        var obstacles = new List<ObstacleBase>(CreateItemGroupManage.Instance.GetComponentsInChildren<ObstacleBase>());
+        obstacles.AddRange(CreateRoadManage.Instance.GetComponentsInChildren<ObstacleBase>());
+        foreach (ObstacleBase obstacle in obstacles)
         {
             Vector3 at = obstacle.transform.position;
-            if (at.z > pos.z && at.z < pos.z + 24 && Mathf.Abs(at.x) < 2f) blocked[Mathf.RoundToInt(at.x / 1.8f) + 1] = true;
+            if (obstacle.reducePlayerHP > 0 && at.z > pos.z && at.z < pos.z + 24 && Mathf.Abs(at.x) < 2f) blocked[Mathf.RoundToInt(at.x / 1.8f) + 1] = true;
         }
         int lane = Mathf.RoundToInt(pos.x / 1.8f) + 1;
         if (!PlayerController.Instance.isCanTouch || !blocked[lane]) return null;
@@ -111,7 +114,7 @@ public static class Program
             GameData data = GameData.Instance;
             Vector3 pos = PlayerController.Instance.transform.position;
             line += " distance=" + data.RunDistance.ToString("0.0") + " lane=" + Mathf.RoundToInt(pos.x / 1.8f)
-                + " state=" + data.curPlayerState + " score=" + data.ScoreCount + " coins=" + data.CollectCoin + " HP=" + data.PlayerHP
+                + " state=" + data.curPlayerState + " road=" + data.CurPlayerRoadState + " score=" + data.ScoreCount + " coins=" + data.CollectCoin + " HP=" + data.PlayerHP
                 + " speed=" + data.runSpeed + (data.isStartRun ? "" : " (opening)") + (data.IsPause ? " (paused)" : "");
         }
         Console.WriteLine(line);

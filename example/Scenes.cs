@@ -78,6 +78,10 @@ public static class Scenes
         mainCamera.AddComponent<CameraFollow>().target = player.transform;
         new GameObject("BackgroudCamera", typeof(Camera));
         new GameObject("GameController").AddComponent<GameController>();
+        // part I: the curved world's material settings, turning in play (its materials are blank placeholders)
+        SettingMaterial curve = new GameObject("SettingMaterial").AddComponent<SettingMaterial>();
+        curve.curveMaterials = new[] { new Material() };
+        curve.changInPlayMode = true;
         // part D: the prop buttons, pop-ups, collect effects, mission arrows, hurt and monster effects and the shield gift
         // box (hidden) under UIManager; PlayerInfo's HP pips
         foreach (System.Type type in new[] { typeof(PlayerUI), typeof(TipPoolManager), typeof(CollectEffectManager),

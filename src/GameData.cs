@@ -173,6 +173,12 @@ public class GameData : MonoSingletonBase<GameData>
         IsWuJingMode = data.IsWuJinGameMode();
         // The endless mode plays level 99's rows.
         int level = IsWuJingMode ? 99 : data.GetSelectedLevel();
+        if (!IsWuJingMode)
+        {
+            // The level's gift states get their place in the lists before a gift is claimed.
+            data.CheckAndSetEveryLevelLiBaoSate();
+            data.CheckAndSetEveryLevelScoreLiBaoSate();
+        }
         runSpeed = origRunSpeed = specialEventSpeed = LevelData.Instance.GetLevelStartRunSpeed(level);
         maxRunSpeed = origRunSpeed * 2;
         selectedModelId = data.GetSelectedModel();

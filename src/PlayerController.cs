@@ -33,6 +33,8 @@ public class PlayerController : MonoBehaviour
     public GameObject newPlayerGuideCheck;
     // Shown while the shield is up.
     public GameObject protectShield;
+    // The box (ReduceHideItem) that hides the obstacles it meets while the giant form shrinks back.
+    public GameObject reduceHideItem;
     public ParticleSystem getCoinParticle, getScoreParticle, getNLDouParticle, getNewPropParticle, c_xiaorenParticle;
 
     [HideInInspector]
@@ -54,6 +56,7 @@ public class PlayerController : MonoBehaviour
     private const float JumpHeight = 2.5f;
     private const float RollTime = 0.8f;
     private const float InvincibleTime = 2f;
+    private const float ReduceHideTime = 0.5f;
     private const float MagnetRange = 20f;
     // A move shorter than this on both axes is a tap, not a swipe.
     private const float SwipeMin = 10f;
@@ -65,6 +68,7 @@ public class PlayerController : MonoBehaviour
     private int lane;
     private float actionTime;
     private float invincibleTime;
+    private float reduceHideTime;
     private float magnetTime;
     private float mustKillEndZ;
     private int guideStep;
@@ -93,6 +97,7 @@ public class PlayerController : MonoBehaviour
         guideStep = 0;
         newPlayerGuideCheck.SetActive(isNewPlayer);
         protectShield.SetActive(false);
+        StopReduceHide();
         speedUpParticle.gameObject.SetActive(false);
         Transform model = PoolManager.Pools["ModelPool"].Spawn(ModelData.Instance.GetPrefabName(data.selectedModelId), transform);
         animatorController = model.GetComponent<AnimatorManager>();
@@ -258,6 +263,14 @@ public class PlayerController : MonoBehaviour
                 data.isInvincible = false;
             }
         }
+        if (reduceHideTime > 0f)
+        {
+            reduceHideTime -= dt;
+            if (reduceHideTime <= 0f)
+            {
+                StopReduceHide();
+            }
+        }
         if (IsMustKillong && z >= mustKillEndZ)
         {
             IsMustKillong = false;
@@ -360,13 +373,27 @@ public class PlayerController : MonoBehaviour
         MonoSingletonBase<GameData>.Instance.CurPlayerState = PlayerState.Enlarge;
     }
 
+    /// <summary>
+    /// Back to normal size; for ReduceHideTime the obstacles met are hidden instead of hurting (the
+    /// ReduceHideItem box wakes up over the ones already around the player).
+    /// </summary>
     public void Recovery()
     {
         transform.localScale = Vector3.one;
+        isReduceHideItem = true;
+        reduceHideTime = ReduceHideTime;
+        reduceHideItem.SetActive(true);
         if (MonoSingletonBase<GameData>.Instance.curPlayerState == PlayerState.Enlarge)
         {
             MonoSingletonBase<GameData>.Instance.CurPlayerState = PlayerState.Null;
         }
+    }
+
+    void StopReduceHide()
+    {
+        isReduceHideItem = false;
+        reduceHideTime = 0f;
+        reduceHideItem.SetActive(false);
     }
 
     public void PlayAttackAction()

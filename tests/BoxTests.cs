@@ -182,29 +182,37 @@ public class BoxTests
     }
 
     [Fact]
-    public void LevelTwosFreeGiftGrantsItsItemsAndMarksTheLevel()
+    public void LevelTwosFreeGiftOnItsRoadGrantsItsItemsAndIsKeptAtLevelTwosPlace()
     {
-        GameWorld.StartRun(2);
+        // Level 1's run gives it its place in the gift lists; level 2 lays its gift in its third group.
+        GameWorld.StartRun(1);
+        PlayerData.Instance.SetSelectedLevel(2);
+        GameWorld.EnterRun();
         int shields = PlayerData.Instance.GetItemNum(PlayerData.ItemType.ProtectShield);
         GamePayBox box = GamePayBox.Instance;
-        box.Show(true);
-        GameWorld.Seconds(1);
+        GameWorld.RunDodging(() => box.DiscountGiftBox.activeSelf, 60);
         Assert.True(box.DiscountGiftBox.activeSelf);
         Assert.Equal("立即领取", box.PayBtText.text);
+        Assert.All(CreateItemGroupManage.Instance.GetComponentsInChildren<NewHuDunGift>(true), gift => Assert.False(gift.gameObject.activeSelf));
 
         Tap(box, "GetDiscountGfitOnClick");
         Assert.Equal(shields + 1, PlayerData.Instance.GetItemNum(PlayerData.ItemType.ProtectShield));
         Assert.Equal(1, PlayerData.Instance.GetLevelKuiZengState(2));
-        Assert.True(PlayerData.Instance.GetGuanqiaLibaoState());
+        Assert.Equal(1, PlayerData.Instance.GetEveryLevelLiBaoSate());
         GameWorld.Seconds(2);
         Assert.False(box.DiscountGiftBox.activeSelf);
         Assert.False(GameData.Instance.IsPause);
         Assert.Equal(GameBackClickManage.ShowType.Game, Shown);
+        PlayerData.Instance.SetSelectedLevel(1);
+        Assert.Equal(0, PlayerData.Instance.GetEveryLevelLiBaoSate());
 
-        // The level's gift is not offered again.
-        box.Show(true);
-        GameWorld.Seconds(1);
-        Assert.False(box.DiscountGiftBox.activeSelf);
+        // The next run of level 2 lays its gift hidden.
+        PlayerData.Instance.SetSelectedLevel(2);
+        GameWorld.EnterRun();
+        GameWorld.RunDodging(() => CreateItemGroupManage.Instance.GetComponentInChildren<NewGuangZhiKuiZengGift>(true) != null, 40);
+        NewGuangZhiKuiZengGift[] gifts = CreateItemGroupManage.Instance.GetComponentsInChildren<NewGuangZhiKuiZengGift>(true);
+        Assert.NotEmpty(gifts);
+        Assert.All(gifts, gift => Assert.False(gift.gameObject.activeSelf));
         Assert.Empty(Engine.ScriptErrors);
     }
 }

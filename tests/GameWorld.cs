@@ -77,12 +77,14 @@ static class GameWorld
     }
 
     /// <summary>
-    /// From the open menu, loads the run of the chosen level and mode; returns once it has begun.
+    /// From the open menu (or a run), loads the run of the chosen level and mode; returns once it has begun.
     /// </summary>
     public static void EnterRun()
     {
+        PlayerController previous = PlayerController.Instance;
         LoadingPage.Instance.LoadScene("PlayGameScene");
-        for (int i = 0; i < 600 && !(Application.loadedLevelName == "PlayGameScene" && GameData.Instance.isStartRun); i++)
+        for (int i = 0; i < 600 && !(Application.loadedLevelName == "PlayGameScene" && PlayerController.Instance != previous
+            && GameData.Instance.isStartRun); i++)
         {
             Engine.Frame(FrameTime);
         }
@@ -99,6 +101,25 @@ static class GameWorld
             if (prompt.HasValue)
             {
                 Program.Swipe(prompt.Value);
+            }
+            else
+            {
+                Engine.Frame(FrameTime);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs on, dodging as the host's finger does, until the condition holds (at most that many seconds).
+    /// </summary>
+    public static void RunDodging(Func<bool> until, float seconds)
+    {
+        for (int i = 0; i < seconds / FrameTime && !until(); i++)
+        {
+            Vector3? dodge = Program.DodgeSwipe();
+            if (dodge.HasValue)
+            {
+                Program.Swipe(dodge.Value);
             }
             else
             {

@@ -73,7 +73,7 @@ public class GoalTests
     {
         GameWorld.OpenMenu(signedInToday: true);
         PlayerData.Instance.SetLevelStarState(new[] { 3, 3, 3 });
-        PlayerData.Instance.SetSelectedLevel(3);   // time limit: 90, 60, 30 s; 576 of road
+        PlayerData.Instance.SetSelectedLevel(3);   // time limit: 90, 60, 30 s; 960 of road
         GameWorld.EnterRun();
         GameData data = GameData.Instance;
         MissionState goal = MissionState.Instance;
@@ -91,10 +91,10 @@ public class GoalTests
         Assert.False(StarIcon(2));
         Assert.True(StarIcon(1));
 
-        data.RunDistance = 570;
+        data.RunDistance = 950;
         GameWorld.Seconds(1);
         Assert.False(data.isWin);
-        data.RunDistance = 576;
+        data.RunDistance = 960;
         GameWorld.Seconds(2);
         Assert.True(data.isWin);
         GameWorld.Seconds(3.5f);

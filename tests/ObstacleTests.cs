@@ -32,6 +32,20 @@ public class ObstacleTests
         return item;
     }
 
+    /// <summary>
+    /// An item group laid that far ahead of the player, readied as CreateItemGroupManage readies it.
+    /// </summary>
+    static Transform LayGroup(string prefabName, float ahead)
+    {
+        Transform group = PoolManager.Pools["ItemPool"].Spawn(prefabName, CreateItemGroupManage.Instance.transform);
+        group.position = new Vector3(0, 0, PlayerController.Instance.transform.position.z + ahead);
+        foreach (ItemBase item in group.GetComponentsInChildren<ItemBase>(true))
+        {
+            item.Init();
+        }
+        return group;
+    }
+
     static CommonObstacle Rock(int damage)
     {
         CommonObstacle rock = Place<CommonObstacle>(0, 2);
@@ -40,7 +54,7 @@ public class ObstacleTests
     }
 
     [Fact]
-    public void AHitTakesTheFirstCaseThatHoldsEnlargedInvincibleNoDamageShieldThenHurt()
+    public void AHitTakesTheFirstCaseThatHoldsEnlargedShrinkingInvincibleNoDamageShieldThenHurt()
     {
         GameData data = StartRun();
         PlayerController player = PlayerController.Instance;
@@ -60,6 +74,12 @@ public class ObstacleTests
         Assert.Equal(start, rock.transform.localPosition);
         Object.Destroy(rock.gameObject);
         player.Recovery();
+        rock = Rock(1);
+        GameWorld.Frames(6);
+        Assert.False(rock.gameObject.activeSelf);
+        Assert.True(player.reduceHideItem.activeSelf && player.CheckProtectShield());
+        GameWorld.Seconds(0.5f);
+        Assert.False(player.isReduceHideItem || player.reduceHideItem.activeSelf);
 
         rock = Rock(0);
         GameWorld.Frames(6);
@@ -95,6 +115,44 @@ public class ObstacleTests
         Assert.Equal(0f, data.PlayerHP);
         Assert.True(data.IsDead);
         Assert.False(data.isInvincible);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void TheTriggerBoxesAheadOfAnObstacleSetItOffAsThePlayerPasses()
+    {
+        GameData data = StartRun();
+        // The cross's cabinet stands off the road (x 8); its triggers lie across the lanes 24 ahead of the player.
+        Cabinet cabinet = LayGroup("CabinetGroup", 10).GetComponentInChildren<Cabinet>();
+        GameWorld.Seconds(2.5f);
+        Assert.Equal(8f, cabinet.transform.position.x);
+        GameWorld.Seconds(1.2f);
+        Assert.InRange(cabinet.transform.position.x, -0.5f, 0.5f);
+        Assert.True(cabinet.pratice.gameObject.activeSelf);
+        GameWorld.Seconds(1.5f);
+        Assert.Equal(2f, data.PlayerHP);
+
+        // The toll station's triggers are its grandchildren: its side bars swing flat.
+        TollStation toll = LayGroup("TollStationGroup", 10).GetComponentInChildren<TollStation>();
+        GameWorld.Seconds(8f);
+        Assert.Equal(180f, toll.LeftBar.localRotation.eulerAngles.y, 1);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void AMonstersCameraBoxesSwingTheCameraAsThePlayerPassesAndItComesBack()
+    {
+        StartRun();
+        Transform cameraAnim = TryControlCamera.instance.cameraAnim;
+        LayGroup("BridgeGroup", 10);
+        GameWorld.Seconds(1.8f);
+        Assert.Equal(Vector3.zero, cameraAnim.localPosition);
+        GameWorld.Seconds(0.9f);
+        Assert.True(cameraAnim.localPosition.z > 1f);
+        GameWorld.Seconds(4f);
+        Assert.True(cameraAnim.localPosition.x < -1f);
+        GameWorld.Seconds(4f);
+        Assert.Equal(Vector3.zero, cameraAnim.localPosition);
         Assert.Empty(Engine.ScriptErrors);
     }
 

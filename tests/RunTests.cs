@@ -72,6 +72,37 @@ public class RunTests
     }
 
     [Fact]
+    public void LevelOnesTunnelLowersTheCameraFromItsEntranceToItsExit()
+    {
+        GameWorld.StartRun(1);
+        GameData data = GameData.Instance;
+        GameWorld.RunDodging(() => data.CurPlayerRoadState == PlayerRoadState.TunnelRoad, 80);
+        Assert.Equal(PlayerRoadState.TunnelRoad, data.CurPlayerRoadState);
+        float entrance = PlayerController.Instance.transform.position.z;
+        GameWorld.Seconds(0.6f);
+        Assert.Equal(3f, CameraFollow.Instance.height);
+
+        GameWorld.RunDodging(() => data.CurPlayerRoadState != PlayerRoadState.TunnelRoad, 10);
+        Assert.Equal(PlayerRoadState.StraightRoad, data.CurPlayerRoadState);
+        Assert.InRange(PlayerController.Instance.transform.position.z - entrance, 50f, 64f);
+        GameWorld.Seconds(0.6f);
+        Assert.Equal(5.5f, CameraFollow.Instance.height);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void TheRunScenesCurvedWorldTurnsInPlay()
+    {
+        GameWorld.StartRun(1);
+        SettingMaterial curve = GameObject.Find("SettingMaterial").GetComponent<SettingMaterial>();
+        GameWorld.Seconds(10);
+        float x = curve.offset.x;
+        GameWorld.Seconds(1);
+        Assert.Equal(x + 1f, curve.offset.x, 1);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
     public void GetAngleReadsSwipesAgainstTheScreensXAxis()
     {
         Vector3 from = new Vector3(100, 100, 0);
