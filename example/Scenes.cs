@@ -93,6 +93,13 @@ public static class Scenes
         foreach (string path in new[] { "GameResumeBox/NumberText", "GamePayBox/DiscountGiftBox", "GamePayBox/discountGiftEffect",
             "GameModelBox/upgradePart/gameOneKeyFullLevelBox", "GameResumeBox", "GamePayBox" })
             ui.transform.Find(path).gameObject.SetActive(!path.Contains("/"));
+        // part J: the HUD's pause button, after the boxes so that UIManager.Init readies the pause box; its tap
+        // (PauseOnClick) goes to its own PauseBox, joined disabled while hidden so that the box's OnEnable (the slide-in,
+        // the dimming) never runs on the button
+        GameObject pauseBtn = Child(ui, "PauseBtn");
+        pauseBtn.SetActive(false);
+        pauseBtn.AddComponent<PauseBox>().enabled = false;
+        pauseBtn.SetActive(true);
         new GameObject("UICamera", typeof(tk2dCamera)).AddComponent<GameEventLayerController>();
         if (PlatformSetting.Instance == null) Object.DontDestroyOnLoad(new GameObject("PlatformSetting").AddComponent<PlatformSetting>());
         // part E: under UIManager the goal panel, the goal banner, the revive offer, its guide and the end-of-run screen

@@ -240,6 +240,8 @@ public class PauseBox : MonoBehaviour {
     //弹出框的取消按钮事件
     void CancleBtOnClick() {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
+        SureBtnCollider.enabled = true;
+        CancelBtnCollider.enabled = true;
 
         Hide();
         GameResumeBox.Instance.Show();

@@ -57,6 +57,26 @@ public class BoxTests
     }
 
     [Fact]
+    public void TheHudPauseButtonPausesAndTheBoxsButtonsWorkAfterACancelledQuit()
+    {
+        GameWorld.StartRun(1);
+        Transform button = UIManager.Instance.transform.Find("PauseBtn");
+        PauseBox box = PauseBox.Instance;
+        Tap(button, "PauseOnClick");
+        Assert.True(GameData.Instance.IsPause);
+        Assert.True(box.gameObject.activeSelf);
+
+        Tap(box, "RestartOnClick");
+        Tap(box, "CancleBtOnClick");
+        GameWorld.Seconds(4);
+        Assert.False(GameData.Instance.IsPause);
+        Tap(button, "PauseOnClick");
+        Assert.True(box.gameObject.activeSelf);
+        Assert.True(box.SureBtnCollider.enabled && box.CancelBtnCollider.enabled && box.UpgradeBtnCollider.enabled);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
     public void ReturningToTheAppPausesOnlyALiveRunBehindTheCountdown()
     {
         GameWorld.StartRun(1);
