@@ -81,6 +81,7 @@ public class PlayerUI : MonoBehaviour
         {
             player.curMustkill = PlayerController.MustKillKind.Skill;
             player.StartMustKillSkill(GameData.MustKillDistance);
+            CameraController.Instance.Skill();
         }
         ShowNumbers();
     }

@@ -9,7 +9,6 @@ public class ProtectShieldBox : MonoBehaviour
     public static ProtectShieldBox Instance;
 
     const int ShieldCount = 3;
-    const int PayId = 11;
 
     public EasyFontTextMesh PayBtText;
 
@@ -28,7 +27,7 @@ public class ProtectShieldBox : MonoBehaviour
     void GetOnClick()
     {
         AudioManger.Instance.PlaySound(AudioManger.SoundName.ButtonClick);
-        PayBuild.PayBuildPayManage.Instance.Pay(PayId, PayCallBack);
+        PayBuild.PayBuildPayManage.Instance.Pay((int)PayTipsType.ProtectShield, PayCallBack);
     }
 
     void PayCallBack(string result)

@@ -59,6 +59,7 @@ public class RebornBox : MonoBehaviour
     void Hide()
     {
         BlackBGControl.Instance.HideBlackBG(0.2f, null);
+        RebornGuide.Instance.Hide();
         gameObject.SetActive(false);
     }
 

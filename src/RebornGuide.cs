@@ -26,11 +26,19 @@ public class RebornGuide : MonoBehaviour
         HOTween.To(Hand, 0.5f, new TweenParms().Prop("localPosition", new Vector3(80, -85, 0)).Loops(300, LoopType.Yoyo));
     }
 
+    /// <summary>
+    /// The hand goes with the revive offer (RebornBox).
+    /// </summary>
+    public void Hide()
+    {
+        HOTween.Kill(Hand);
+        gameObject.SetActive(false);
+    }
+
     void RebornOnClick()
     {
         SingletonBase<PlayerData>.Instance.SetShowRebornGuide(false);
-        HOTween.Kill(Hand);
-        gameObject.SetActive(false);
+        Hide();
         BlackBGControl.Instance.ShowBlackBG(30, 0f, 0.5f, EventLayer.UI);
         GameEventLayerController.Instance.SetEventLayer(GameEventLayerController.EventLayer.Dialog);
         RebornBox.Instance.SendMessage("RebornOnClick");
