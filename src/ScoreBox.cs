@@ -56,8 +56,9 @@ public class ScoreBox : MonoBehaviour
 
     /// <summary>
     /// The run's figures go to the save: coins, score and the QiXi collected, the level's play count,
-    /// and after a win its stars (the best kept), the next challenge level and the endless mode
-    /// opened; in the endless mode the best score. True when that best score was beaten.
+    /// and after a win its stars (the best kept; a better result grants the award of the stars
+    /// reached), the next challenge level and the endless mode opened; in the endless mode the best
+    /// score. True when that best score was beaten.
     /// </summary>
     bool KeepResults(GameData run, int stars)
     {
@@ -85,6 +86,7 @@ public class ScoreBox : MonoBehaviour
             if (stars > data.GetLevelStarState(level))
             {
                 data.SetLevelStarState(level, stars);
+                AddStarAward(data, level, stars);
             }
             if (run.isWin && level == data.GetCurrentChallengeLevel())
             {
@@ -98,6 +100,18 @@ public class ScoreBox : MonoBehaviour
         data.SaveData();
         MonoSingletonBase<AchievementCheckManage>.Instance.AddRunFigures();
         return isRecord;
+    }
+
+    /// <summary>
+    /// The award of the stars reached (LevelData's "name=type=icon=count" entries, joined by '|').
+    /// </summary>
+    void AddStarAward(PlayerData data, int level, int stars)
+    {
+        foreach (string entry in LevelData.Instance.GetLevelAwardStarStr(stars, level).Split('|'))
+        {
+            string[] award = entry.Split('=');
+            data.AddItemNum(award[1], int.Parse(award[3]));
+        }
     }
 
     /// <summary>

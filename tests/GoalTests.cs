@@ -1,11 +1,13 @@
 using System.Collections.Generic;
+using PathologicalGames;
 using PayBuild;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Level goals and the end of a run: the goal panel's stars and the win, the time limit, the half
-/// goal, death with the revive offer and its guides, the endless mode; the results kept in the save.
+/// Level goals and the end of a run: the goal panel's stars and the win, the time limit, the star
+/// awards, the kill goal's arrows, the half goal, death with the revive offer and its guides, the
+/// endless mode; the results kept in the save.
 /// </summary>
 public class GoalTests
 {
@@ -61,7 +63,8 @@ public class GoalTests
 
         PlayerData saved = Saved();
         Assert.Equal(3, saved.GetLevelStarState(1));
-        Assert.Equal(coins + 100, Coins);
+        // The run's 100 coins and the three stars' award of 300.
+        Assert.Equal(coins + 100 + 300, Coins);
         Assert.Equal(2, saved.GetCurrentChallengeLevel());
         Assert.Equal(1, saved.GetLevePlayCount());
         Assert.True(saved.GetIsUnlockWuJinState());
@@ -100,6 +103,46 @@ public class GoalTests
         GameWorld.Seconds(3.5f);
         Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(ScoreBox.Instance.Stars, star => star.activeSelf));
         Assert.Equal(3, Saved().GetLevelStarState(3));
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void TheLevelBoxShowsTheStarAwardsAndABetterWinGrantsTheOneReached()
+    {
+        GameWorld.OpenMenu(signedInToday: true);
+        PlayerData.Instance.SetLevelStarState(new[] { 3, 3, 1 });
+        PlayerData.Instance.SetSelectedLevel(3);   // two stars under 60 s: 300 coins and 2 jewels
+        UIController.Instance.Show(UIBoxType.LevelInfoBox);
+        Transform award = UIController.Instance.transform.Find("LevelInfoBox/starAwards/Star2/Item2");
+        Assert.Equal("jewel", award.GetComponent<tk2dSprite>().spriteName);
+        Assert.Equal("X2", award.Find("Count").GetComponent<tk2dTextMesh>().text);
+        int jewels = PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel);
+
+        GameWorld.EnterRun();
+        GameData.Instance.PlayUseTime = 31;
+        GameData.Instance.RunDistance = 576;
+        GameWorld.Seconds(6);
+        Assert.True(ScoreBox.Instance.gameObject.activeSelf);
+        PlayerData saved = Saved();
+        Assert.Equal(2, saved.GetLevelStarState(3));
+        Assert.Equal(jewels + 2, saved.GetItemNum(PlayerData.ItemType.Jewel));
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void AKillGoalPutsAnArrowOverAnObstacleAsItNears()
+    {
+        GameWorld.StartRun(2);   // kill monsters
+        Transform player = PlayerController.Instance.transform;
+        Transform target = CreateItemGroupManage.Instance.GetComponentInChildren<ObstacleBase>().transform;
+        SpawnPool arrows = PoolManager.Pools["ArrowPool"];
+        Assert.Empty(arrows.GetComponentsInChildren<ArrowEffect>());
+
+        while (target.position.z - player.position.z > 20)
+        {
+            GameWorld.Frames(1);
+        }
+        Assert.Contains(arrows.GetComponentsInChildren<ArrowEffect>(), arrow => arrow.transform.position == target.position + new Vector3(0, 2, 0));
         Assert.Empty(Engine.ScriptErrors);
     }
 
