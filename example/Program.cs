@@ -60,7 +60,6 @@ public static class Program
             for (; printed < Time.frameCount / 30; printed++) Print(printed + 1);
         }
         Console.WriteLine("Result: " + ScoreBox.Instance.TitleText.text + ", stars " + MissionState.Instance.MissionAlreadyGet);
-        PlayerData.Instance.SaveData();
         Console.WriteLine("Saved: coins=" + PlayerData.Instance.GetItemNum(PlayerData.ItemType.Coin)
             + " jewels=" + PlayerData.Instance.GetItemNum(PlayerData.ItemType.Jewel)
             + " level=" + PlayerData.Instance.GetSelectedLevel()

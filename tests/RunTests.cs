@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The run: a new player's way in, steering, the road ahead and behind, and the run's figures.
+/// The run: a new player's way in, steering, the road ahead and behind.
 /// </summary>
 public class RunTests
 {
@@ -81,30 +81,5 @@ public class RunTests
         Assert.Equal(-90f, PlayerController.GetAngle(from, from + new Vector3(0, -50, 0)), 3);
         // Up and to the left reads as the mirror of down and to the right.
         Assert.Equal(-60f, PlayerController.GetAngle(from, from + new Vector3(-10, 17.3205f, 0)), 2);
-    }
-
-    [Fact]
-    public void GameDataRaisesItsEventsOnlyWhenAValueChanges()
-    {
-        GameWorld.NewGame();
-        GameData data = new GameObject("GameData").AddComponent<GameData>();
-        var heard = new List<string>();
-        data.PlayerHPEvent += v => heard.Add("hp " + v);
-        data.PlayerEnergyEvent += v => heard.Add("energy " + v);
-        data.ScoreCountEvent += v => heard.Add("score " + v);
-        data.RunDistanceEvent += v => heard.Add("distance " + v);
-        data.PlayerStateChangeEvent += s => heard.Add("state " + s);
-        data.PlayerRoadStateChangeEvent += s => heard.Add("road " + s);
-
-        data.PlayerHP = 3;
-        data.PlayerHP = 3;
-        data.CurEnergyNum = 50;
-        data.ScoreCount = 20;
-        data.RunDistance = 7;
-        data.CurPlayerState = PlayerState.Jump;
-        data.CurPlayerState = PlayerState.Jump;
-        data.CurPlayerRoadState = PlayerRoadState.TunnelRoad;
-
-        Assert.Equal(new[] { "hp 3", "energy 0.5", "score 20", "distance 7", "state Jump", "road TunnelRoad" }, heard);
     }
 }

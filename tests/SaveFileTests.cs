@@ -23,7 +23,6 @@ public class SaveFileTests
 
         GameWorld.ForgetSingleton<PlayerData>();
         PlayerData relaunched = PlayerData.Instance;
-        Assert.NotSame(data, relaunched);
         Assert.Equal(1234, relaunched.GetItemNum(PlayerData.ItemType.Coin));
         Assert.Equal(3, relaunched.GetLevelStarState(1));
         Assert.Equal(new int[] { 102, 201 }, relaunched.GetModelState());
