@@ -61,7 +61,7 @@ public class BoxTests
     {
         GameWorld.StartRun(1);
         Transform button = UIManager.Instance.transform.Find("PauseBtn");
-        PauseBox box = PauseBox.Instance;
+        PauseBox box = UIManager.Instance.transform.Find("PauseBox").GetComponent<PauseBox>();
         Tap(button, "PauseOnClick");
         Assert.True(GameData.Instance.IsPause);
         Assert.True(box.gameObject.activeSelf);
