@@ -189,7 +189,7 @@ public class PauseBox : MonoBehaviour {
         GameBackClickManage.Instance.PreType = GameBackClickManage.ShowType.PauseBox;
 
         // The pause box buttons are switched off while the quit box covers them, and
-        // HideQuitGameBox switches them back on.
+        // HideQuitGameBox or the quit box's cancel switches them back on.
         SureBtnCollider.enabled = false;
         CancelBtnCollider.enabled = false;
         UpgradeBtnCollider.enabled = false;
