@@ -10,7 +10,8 @@ public class NewGuangZhiKuiZengGift : PropsBase
         // When GetEveryLevelLiBaoSate returns 1, the gift starts hidden; so it does on a level whose
         // LevelGift is not the level gift (the endless mode plays level 99's row).
         int level = MonoSingletonBase<GameData>.Instance.IsWuJingMode ? 99 : SingletonBase<PlayerData>.Instance.GetSelectedLevel();
-        if (SingletonBase<PlayerData>.Instance.GetEveryLevelLiBaoSate() == 1 || !LevelData.Instance.GetIsShowLevelGift(level) || LevelData.Instance.GetIsShowProtectShieldGift(level))
+        if (SingletonBase<PlayerData>.Instance.GetEveryLevelLiBaoSate() == 1 || !LevelData.Instance.GetIsShowLevelGift(level)
+            || LevelData.Instance.GetIsShowProtectShieldGift(level))
         {
             HideObj();
         }
