@@ -1,9 +1,10 @@
 public class SpeciaEventIsLong : PropsBase {
 
 	/// <summary>
-	/// Picking this up has no effect; only the pool reset runs.
+	/// Picked up after an event's start: its banner holds long (SpecialEventsItem); SpeciaEventLeave clears it.
 	/// </summary>
 	public override void GetItem () {
+		MonoSingletonBase<GameData>.Instance.isSpecialEventLong = true;
 	}
 
 	public override void Reset () {
