@@ -63,16 +63,24 @@ public class CreateItemGroupManage : MonoSingletonBase<CreateItemGroupManage>
         int id = ItemGroupData.GetGroupId(level, n);
         Transform group = itemPool.Spawn(ItemGroupData.Instance.GetPrefabName(id), transform);
         group.localPosition = new Vector3(0, 0, nextGroupZ);
-        // A group is readied once when first built; a reused one is made whole again.
+        ReadyItems(group);
+        int pieces = MonoSingletonBase<CreateRoadManage>.Instance.CreateRoad(ItemGroupData.Instance.GetRoadType(id), ItemGroupData.Instance.GetLength(id));
+        nextGroupZ += pieces * CreateRoadManage.EachRoadLength;
+        groupList.Add(group);
+        groupEnds.Add(nextGroupZ);
+    }
+
+    /// <summary>
+    /// Readies the items of an item group or of a road piece's building: once when first built; a
+    /// reused one is made whole again.
+    /// </summary>
+    public void ReadyItems(Transform group)
+    {
         bool isNew = builtGroups.Add(group);
         foreach (ItemBase item in group.GetComponentsInChildren<ItemBase>(true))
         {
             if (isNew) item.Init(); else item.Reset();
         }
-        int pieces = MonoSingletonBase<CreateRoadManage>.Instance.CreateRoad(ItemGroupData.Instance.GetRoadType(id), ItemGroupData.Instance.GetLength(id));
-        nextGroupZ += pieces * CreateRoadManage.EachRoadLength;
-        groupList.Add(group);
-        groupEnds.Add(nextGroupZ);
     }
 
     void RemoveGroup()

@@ -126,6 +126,7 @@ public class StraightRoad : RoadBase
 		// again.
 		buildingTran = sceneObjPool.Spawn(buildingName, transform);
 		buildingTran.localPosition = Vector3.zero;
+		MonoSingletonBase<CreateItemGroupManage>.Instance.ReadyItems(buildingTran);
 		buildList.Add(buildingTran);
 	}
 

@@ -76,7 +76,7 @@ public class GoalTests
     {
         GameWorld.OpenMenu(signedInToday: true);
         PlayerData.Instance.SetLevelStarState(new[] { 3, 3, 3 });
-        PlayerData.Instance.SetSelectedLevel(3);   // time limit: 90, 60, 30 s; 960 of road
+        PlayerData.Instance.SetSelectedLevel(3);   // time limit: 90, 60, 30 s; 384 of road
         GameWorld.EnterRun();
         GameData data = GameData.Instance;
         MissionState goal = MissionState.Instance;
@@ -94,10 +94,10 @@ public class GoalTests
         Assert.False(StarIcon(2));
         Assert.True(StarIcon(1));
 
-        data.RunDistance = 950;
+        data.RunDistance = 360;
         GameWorld.Seconds(1);
         Assert.False(data.isWin);
-        data.RunDistance = 960;
+        data.RunDistance = 384;
         GameWorld.Seconds(2);
         Assert.True(data.isWin);
         GameWorld.Seconds(3.5f);
@@ -120,7 +120,7 @@ public class GoalTests
 
         GameWorld.EnterRun();
         GameData.Instance.PlayUseTime = 31;
-        GameData.Instance.RunDistance = 960;
+        GameData.Instance.RunDistance = 384;
         GameWorld.Seconds(6);
         Assert.True(ScoreBox.Instance.gameObject.activeSelf);
         PlayerData saved = Saved();

@@ -288,4 +288,40 @@ public class ObstacleTests
         Assert.False(PlayerUI.Instance.SpecialEventSkillMustKillItemData.gameObject.activeSelf);
         Assert.Empty(Engine.ScriptErrors);
     }
+
+    [Fact]
+    public void AnEventMetWithTheLongMarkerHoldsItsBanner7Point5SecondsBeforeTheSpeedUp()
+    {
+        GameData data = StartRun();
+        data.isInvincible = true;
+        float speed = data.origRunSpeed;
+        LayGroup("ItemGroup256", 0);   // the event's start 10 ahead, its long marker 14
+        GameWorld.Seconds(6f);
+        Assert.True(data.isSpecialEventLong);
+        Assert.Equal(speed, data.runSpeed);
+        GameWorld.Seconds(5f);
+        Assert.Equal(speed + 10, data.runSpeed);
+        Assert.Empty(Engine.ScriptErrors);
+    }
+
+    [Fact]
+    public void AnMBridgeHiddenByTheShieldIsBackWhenItsBuildingIsLaidAgain()
+    {
+        StartRun();
+        CreateRoadManage roads = CreateRoadManage.Instance;
+        roads.CreateRoad(RoadType.MBridge, 128);
+        Transform piece = roads.RoadList[roads.RoadList.Count - 2];
+        MBridge bridge = piece.GetComponentInChildren<MBridge>();
+        Vector3 start = bridge.transform.localPosition;
+        PlayerController.Instance.ShowProtectShield();
+        bridge.GetItem();
+        Assert.False(bridge.gameObject.activeSelf);
+
+        piece.GetComponent<RoadBase>().Reset();   // as RemoveRoad gives a passed piece's building back
+        roads.CreateRoad(RoadType.MBridge, 128);
+        Assert.Same(bridge, roads.RoadList[roads.RoadList.Count - 2].GetComponentInChildren<MBridge>(true));
+        Assert.True(bridge.gameObject.activeSelf);
+        Assert.Equal(start, bridge.transform.localPosition);
+        Assert.Empty(Engine.ScriptErrors);
+    }
 }
