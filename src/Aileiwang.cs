@@ -43,14 +43,14 @@ public class Aileiwang : ObstacleBase
             .Prop("position", new Vector3(randomPos[index], 0, transform.position.z)));
 
         // The model's world position is captured before the tween starts, so the loop below can
-        // pin it there while the root slides.
+        // pin it there while the root slides; after that it moves with the root.
         Vector3 pos = baertanModel.transform.position;
         StartCoroutine(SetbaertanModelPosition(pos));
 	}
 
     IEnumerator SetbaertanModelPosition(Vector3 orgPosition)
     {
-        while (true)
+        while (HOTween.IsTweening(transform))
         {
             baertanModel.position = orgPosition;
             yield return 0;

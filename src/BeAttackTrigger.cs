@@ -24,6 +24,9 @@ public class BeAttackTrigger :ObstacleBase
     }
 
     float speed;
+
+    // Counts the hits, so only the latest hit's wait clears isHitAction.
+    static int hitCount;
     
     Vector3 runDirect; 
 
@@ -84,8 +87,10 @@ public class BeAttackTrigger :ObstacleBase
 
     IEnumerator DelayChangeValue()
     {
+        int hit = ++hitCount;
         PlayerController.Instance.isHitAction = true;
         yield return new WaitForSeconds(2f);
-        PlayerController.Instance.isHitAction = false;
+        if (hit == hitCount)
+            PlayerController.Instance.isHitAction = false;
     }
 }

@@ -115,9 +115,11 @@ public class BlackBGControl : MonoBehaviour
     {
         if (HideBlackCallBack != null)
         {
-            HideBlackCallBack();
-            // Cleared after the call so a single hide runs its callback at most once.
+            // Cleared before the call so a single hide runs its callback at most once, and a hide
+            // that the callback starts keeps its own.
+            HideBlackBGHander callback = HideBlackCallBack;
             HideBlackCallBack = null;
+            callback();
         }
     }
 }

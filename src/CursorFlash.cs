@@ -33,4 +33,10 @@ public class CursorFlash : MonoBehaviour {
           .OnComplete(FlashToShow)
           );
     }
+
+    void OnDisable()
+    {
+        // Ends the endless tween chain, so each enable runs one loop.
+        HOTween.Kill(Cursor);
+    }
 }

@@ -22,6 +22,11 @@ public class GameModelBox : MonoBehaviour
 		Instance = this;
         selectModelId = SingletonBase<PlayerData>.Instance.GetSelectedModel();
         PathologicalGames.SpawnPool modelPool = PathologicalGames.PoolManager.Pools["ModelPool"];
+        // A later Init (after an upgrade) puts the model it spawned before back in the pool.
+        if (modelAnim != null)
+        {
+            modelPool.Despawn(modelAnim.transform);
+        }
         // Spawned from the pool rather than instantiated, so it comes back with whatever transform
         // it last had; position, scale and rotation are reset below.
         Transform curModel = modelPool.Spawn(ModelData.Instance.GetPrefabName(selectModelId));

@@ -102,7 +102,7 @@ public class GameUpgradePart : MonoBehaviour
 			{
 				upgradeTypeSprite.gameObject.SetActive(false);
 				moneySprite.gameObject.SetActive(true);
-				moneySprite.SetSprite(ModelData.Instance.GetUpgradeTypeSprite(modelId));
+				moneySprite.SetSprite(ModelData.Instance.GetUpgradeTypeSprite(modelId+1));
 			}
 		}
 		else

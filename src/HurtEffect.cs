@@ -44,12 +44,13 @@ public class HurtEffect : MonoBehaviour
 
 	private void ShowHurtEffect()
 	{
+		this.leftSprite.gameObject.SetActive(true);
 		HOTween.To(this.leftSprite, 0.3f, new TweenParms().Prop("color", new Color(1f, 0f, 0f, 0.25f)));
 	}
 
 	private void HideHurtEffect()
 	{
-		// Every fade out deactivates the sprite on completion; Show reactivates it only once.
+		// Every fade out deactivates the sprite on completion; the next fade in reactivates it.
 		HOTween.To(this.leftSprite, 0.3f, new TweenParms().Prop("color", new Color(1f, 0f, 0f, 0f)).OnComplete(new TweenDelegate.TweenCallback(this.Hide)));
 	}
 

@@ -96,11 +96,12 @@ public class MissionState : MonoBehaviour
 		Vector3 movePos;
 		float progressPos;
 		// Whole count only; with IsHalfMission it is doubled before goal checks and the counter
-		// text, while the bar and marker below still use the raw num.
+		// text, and num for the bar and marker below.
 		int tempCount = int.Parse(Mathf.Floor(num).ToString());
 
 		if(IsHalfMission) {
 			tempCount *= 2;
+			num *= 2;
 		}
 
 		// Goals are settled first because missionAlreadyGet picks the bar segment used below.
@@ -253,12 +254,11 @@ public class MissionState : MonoBehaviour
 	private void ChangePlayerState(PlayerState state) {
 		switch(state) {
 		case PlayerState.Normal:
+			// Unsubscribes only on the change to Normal, so PreFly going on to Fly still waits.
+			MonoSingletonBase<GameData>.Instance.PlayerStateChangeEvent -= ChangePlayerState;
 			Win();
 			break;
 		}
-		// Unsubscribes after the first change whatever the new state, so Win runs only if that
-		// change is to Normal.
-		MonoSingletonBase<GameData>.Instance.PlayerStateChangeEvent -= ChangePlayerState;
 	}
 	//过关处理
 	public void Win() {

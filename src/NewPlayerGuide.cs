@@ -92,9 +92,8 @@ public class NewPlayerGuide : MonoBehaviour {
         //根据滑动向量与屏幕X轴的正方向的夹角判断方向
         angle = PlayerController.GetAngle(downPos, upPos);
 
-        // A swipe of 10 units or less on both axes stays Left, so a tap counts as a correct swipe
-        // when the prompt is Left.
-        GuideType direction = GuideType.Left;
+        // A swipe of 10 units or less on both axes has no direction, so a tap matches no prompt.
+        GuideType? direction = null;
 
         // Horizontal travel over 10 units is checked first, so a diagonal swipe is sorted by this
         // branch before the vertical ones.
@@ -130,8 +129,8 @@ public class NewPlayerGuide : MonoBehaviour {
         }
         else if (upPos.y - downPos.y > 10) {
             // Reached only when horizontal travel is within 10 units, so the angle here is usually
-            // steep.
-            if (upPos.x - downPos.x > 0) {
+            // steep; an exactly vertical swipe (no horizontal travel) reads 90 here.
+            if (upPos.x - downPos.x >= 0) {
                 if (angle > 45 && angle <= 90) {
                     //上
                     direction = GuideType.Jump;
@@ -142,9 +141,7 @@ public class NewPlayerGuide : MonoBehaviour {
                 }
             }
             else if (upPos.x - downPos.x < 0) {
-                // The lower bound of -89 lets an exactly vertical angle fall through, leaving the
-                // direction as Left.
-                if (angle < -45 && angle >= -89) {
+                if (angle < -45 && angle >= -90) {
                     //上
                     direction = GuideType.Jump;
                 }
@@ -155,8 +152,9 @@ public class NewPlayerGuide : MonoBehaviour {
             }
         }
         else if (upPos.y - downPos.y < -10) {
-            if (upPos.x - downPos.x > 0) {
-                if (angle > -89 && angle < -45) {
+            // An exactly vertical swipe reads -90 here.
+            if (upPos.x - downPos.x >= 0) {
+                if (angle >= -90 && angle < -45) {
                     //下
                     direction = GuideType.Roll;
                 }
@@ -166,8 +164,7 @@ public class NewPlayerGuide : MonoBehaviour {
                 }
             }
             else if (upPos.x - downPos.x < 0) {
-                // An angle of 89 or more matches neither test and leaves the direction as Left.
-                if (angle > 45 && angle < 89) {
+                if (angle > 45 && angle <= 90) {
                     //下
                     direction = GuideType.Roll;
                 }

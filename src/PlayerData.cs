@@ -140,8 +140,12 @@ public class PlayerData : SingletonBase<PlayerData> {
         {
             Dictionary<string, object> dic = this.miniOriginalFileJsonData[keyName] as Dictionary<string, object>;
             property = dic[secondKeyName];
-            // The first-level dictionary must already exist in the live save. Only the
-            // second-level key is filled in from the defaults.
+            // A first-level section the live save lacks is made empty; only the second-level key
+            // is filled in from the defaults.
+            if (!this.miniJsonData.ContainsKey(keyName))
+            {
+                this.miniJsonData[keyName] = new Dictionary<string, object>();
+            }
             Dictionary<string, object> dicLast = this.miniJsonData[keyName] as Dictionary<string, object>;
             dicLast[secondKeyName] = property;
         }

@@ -14,15 +14,24 @@ public class PlayerInfo : MonoBehaviour
 	float countValue;
 	float countSumValue;
 	bool isEnergyCountDown = false;
+	// The run's data subscribed to, so OnDisable looks up no GameData while the scene closes.
+	GameData gameData;
 
 	void OnEnable()
 	{
 		Instance = this;
+		gameData = MonoSingletonBase<GameData>.Instance;
 		#region event register 
 		MonoSingletonBase<GameData>.Instance.PlayerHPEvent += PlayerHPCountChange;
 		MonoSingletonBase<GameData>.Instance.PlayerEnergyEvent += PlayerEnergyChange;
 		#endregion
 		playerIcon.SetSprite(ModelData.Instance.GetPlayerIcon(SingletonBase<PlayerData>.Instance.GetSelectedModel()));
+	}
+
+	void OnDisable()
+	{
+		gameData.PlayerHPEvent -= PlayerHPCountChange;
+		gameData.PlayerEnergyEvent -= PlayerEnergyChange;
 	}
 
 	void PlayerHPCountChange(float hpNum)
@@ -93,7 +102,8 @@ public class PlayerInfo : MonoBehaviour
 		else
 		{
 			// The player is not playing yet, so the power-up is deferred until the next state
-			// change.
+			// change; removed first so repeated full-energy updates add it once.
+			MonoSingletonBase<GameData>.Instance.PlayerStateChangeEvent -= ChangePlayerState;
 			MonoSingletonBase<GameData>.Instance.PlayerStateChangeEvent += ChangePlayerState;
 		}
 	}

@@ -6,8 +6,11 @@ public class RunDistance : MonoBehaviour
 	Transform DistanceTextTran;
 	int TargetIndex;
 	int[] DistanceArray = new int[] { 500, 1000, 2000 };
+	// The run's data subscribed to, so OnDisable looks up no GameData while the scene closes.
+	GameData gameData;
 	void OnEnable()
 	{
+		gameData = MonoSingletonBase<GameData>.Instance;
 		// Milestones only exist in endless mode, so other modes never subscribe.
 		if (SingletonBase<PlayerData>.Instance.GetGameMode().CompareTo("WuJin") != 0)
 		{
@@ -16,6 +19,11 @@ public class RunDistance : MonoBehaviour
 		MonoSingletonBase<GameData>.Instance.RunDistanceEvent += RunDistanceChange;
 		DistanceTextTran = transform;
 		TargetIndex = 0;
+	}
+
+	void OnDisable()
+	{
+		gameData.RunDistanceEvent -= RunDistanceChange;
 	}
 
 	int GetTargetDistance() {

@@ -4,10 +4,17 @@ using Holoville.HOTween;
 public class ScoreCount : MonoBehaviour {
 	private tk2dTextMesh creditsCountText;
 	public GameObject MaxScoreIcon;
+	// The run's data subscribed to, so OnDisable looks up no GameData while the scene closes.
+	private GameData gameData;
 	// Use this for initialization
 	void OnEnable(){
+		gameData = GameData.Instance;
 		GameData.Instance.ScoreCountEvent += ScoreCountChange;
 		creditsCountText = GetComponent<tk2dTextMesh> ();
+	}
+
+	void OnDisable(){
+		gameData.ScoreCountEvent -= ScoreCountChange;
 	}
 	
 	/// <summary>

@@ -41,7 +41,7 @@ public class SpecialEventsItem : MonoBehaviour {
 	IEnumerator TextEffect(){
 		AudioManger.Instance.PauseMusic ();
 		AudioManger.Instance.PlaySound (AudioManger.SoundName.Blink);
-		transform.position = hidePosition;
+		transform.localPosition = hidePosition;
 		HOTween.To (transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (0, 240, 0)).Ease (EaseType.EaseOutBounce));
 		yield return new WaitForSeconds (0.5f);
 		// Taken after the drop so the pulse scales from this size and it can be restored once
@@ -54,6 +54,7 @@ public class SpecialEventsItem : MonoBehaviour {
 		AudioManger.Instance.PlaySound (AudioManger.SoundName.BattleHeigh);
 		yield return new WaitForSeconds (GameData.Instance.isSpecialEventLong ? longTime : normalTime);
 		StopCoroutine (huxiRoutine);
+		HOTween.Kill (eventText);
 		eventText.Size = orginSize;
 		HOTween.To (transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (0, 500, 0)).Ease (EaseType.EaseOutBounce));
 		yield return new WaitForSeconds (0.5f);

@@ -152,7 +152,7 @@ public class UpgradePart : MonoBehaviour {
 			{
 				upgradeTypeSprite.gameObject.SetActive(false);
 				moneySprite.gameObject.SetActive(true);
-				moneySprite.SetSprite(ModelData.Instance.GetUpgradeTypeSprite(modelId));
+				moneySprite.SetSprite(ModelData.Instance.GetUpgradeTypeSprite(modelId + 1));
 			}
 		}
 		else   //更换成满级物体碰撞盒

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using PathologicalGames;
 using PayBuild;
 using UnityEngine;
@@ -22,6 +24,18 @@ public class GoalTests
         return PlayerData.Instance;
     }
 
+    // How many handlers the run's figures have, the HUD's among them.
+    static int Handlers(GameData data)
+    {
+        int count = 0;
+        foreach (string name in new[] { "PlayerHPEvent", "PlayerEnergyEvent", "RunDistanceEvent", "ScoreCountEvent" })
+        {
+            var handler = (Delegate)typeof(GameData).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(data);
+            count += handler == null ? 0 : handler.GetInvocationList().Length;
+        }
+        return count;
+    }
+
     [Fact]
     public void GoalStepsGiveStarsOneByOneAndTheThirdWinsAndSavesTheLevel()
     {
@@ -40,12 +54,17 @@ public class GoalTests
         GameWorld.Frames(1);
         Assert.Equal(2, goal.MissionAlreadyGet);
         Assert.Equal("X99", goal.CurMissionCount.text);
+        data.CurPlayerState = PlayerState.PreFly;
         data.CollectCoin = 100;
         GameWorld.Frames(1);
         Assert.Equal(3, goal.MissionAlreadyGet);
         Assert.False(data.isWin);
 
+        // The win waits out the flight, PreFly then Fly, until the player is back to normal.
         GameWorld.Seconds(1);
+        data.CurPlayerState = PlayerState.Fly;
+        Assert.False(data.isWin);
+        data.CurPlayerState = PlayerState.Normal;
         Assert.True(data.isWin);
         Assert.True(CameraController.Instance.isWin && CameraFollow.Instance.isWin);
         float z = PlayerController.Instance.transform.position.z;
@@ -232,6 +251,14 @@ public class GoalTests
         Assert.False(UIManager.Instance.transform.Find("MissionState").gameObject.activeSelf);
         Assert.Equal(24f, data.maxRunSpeed);
 
+        // The HUD hidden and shown again follows the run once: one speed-up a milestone.
+        int handlers = Handlers(data);
+        foreach (string hud in new[] { "PlayerInfo", "ScoreCount", "RunDistance" })
+        {
+            UIManager.Instance.transform.Find(hud).gameObject.SetActive(false);
+            UIManager.Instance.transform.Find(hud).gameObject.SetActive(true);
+        }
+        Assert.Equal(handlers, Handlers(data));
         var speeds = new List<float>();
         foreach (float distance in new float[] { 499, 500, 1999, 2000, 3999, 4000, 6000, 8000, 10000 })
         {

@@ -1,4 +1,5 @@
 using System.Linq;
+using Holoville.HOTween;
 using UnityEngine;
 using Xunit;
 
@@ -118,6 +119,13 @@ public class MenuTests
         Assert.False(help.gameObject.activeSelf);
         Assert.Equal(UIBoxType.SettingBox, UIController.Instance.curBoxType);
         Assert.True(SettingBoxControl.Instance.GetComponentInChildren<Collider>().enabled);
+
+        // The key input's cursor flashes only while the settings box is up.
+        TextMesh cursor = SettingBoxControl.Instance.GetComponentInChildren<CursorFlash>().GetComponent<TextMesh>();
+        Assert.True(HOTween.IsTweening(cursor));
+        Input.PressKey(KeyCode.Escape);
+        GameWorld.Seconds(1);
+        Assert.False(HOTween.IsTweening(cursor));
         Assert.Empty(Engine.ScriptErrors);
     }
 

@@ -108,8 +108,10 @@ public class ObstacleTests
         Transform hpFront = PlayerInfo.Instance.hpFront;
         Assert.True(hpFront.GetChild(1).gameObject.activeSelf);
         Assert.False(hpFront.GetChild(2).gameObject.activeSelf);
+        GameWorld.Seconds(1);
+        Assert.True(HurtEffect.Instance.leftSprite.gameObject.activeSelf);   // the second flash
 
-        GameWorld.Seconds(2);
+        GameWorld.Seconds(1);
         rock = Rock(5);
         GameWorld.Frames(6);
         Assert.Equal(0f, data.PlayerHP);
@@ -136,6 +138,14 @@ public class ObstacleTests
         TollStation toll = LayGroup("TollStationGroup", 10).GetComponentInChildren<TollStation>();
         GameWorld.Seconds(8f);
         Assert.Equal(180f, toll.LeftBar.localRotation.eulerAngles.y, 1);
+
+        // The monster's model is held where it stood only while the monster slides to its lane;
+        // hit later, it goes along with the monster.
+        Aileiwang monster = LayGroup("AileiwangGroup", 10).GetComponentInChildren<Aileiwang>();
+        GameWorld.Seconds(4.5f);
+        Vector3 model = monster.baertanModel.localPosition;
+        GameWorld.Seconds(1f);
+        Assert.Equal(model, monster.baertanModel.localPosition);
         Assert.Empty(Engine.ScriptErrors);
     }
 

@@ -35,6 +35,7 @@ public class SaveFileTests
         string defaultsText = File.ReadAllText(Path.Combine(Engine.ResourcesPath, "Data", "PlayerData.txt"));
         var older = (Dictionary<string, object>)Json.Deserialize(defaultsText);
         older.Remove("WuJinHighestScore");
+        older.Remove("Achievement");
         ((Dictionary<string, object>)older["Item"]).Remove("Jewel");
         ((Dictionary<string, object>)older["Item"])["Coin"] = 77;
         FileTool.createORwriteFile("PlayerData", DesCode.EncryptDES(Json.Serialize(older), DesCode.PassWord));
@@ -43,9 +44,12 @@ public class SaveFileTests
         Assert.Equal(77, data.GetItemNum(PlayerData.ItemType.Coin));
         Assert.Equal(0, data.GetWuJinHighestScroe());
         Assert.Equal(10, data.GetItemNum(PlayerData.ItemType.Jewel));
+        Assert.Equal(0, data.GetIsCreatemeiRiAchivement());
+        data.SetMeiRiAchieveDate("2026-12-14");
         data.SaveData();
         var resaved = (Dictionary<string, object>)Json.Deserialize(DesCode.DecryptDES(File.ReadAllText(Path.Combine(folder, "PlayerData")), DesCode.PassWord));
         Assert.True(resaved.ContainsKey("WuJinHighestScore"));
+        Assert.Equal("2026-12-14", ((Dictionary<string, object>)resaved["Achievement"])["MeiRiAchieveDate"]);
     }
 
     [Fact]
