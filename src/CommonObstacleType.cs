@@ -1,7 +1,7 @@
 /// <summary>
 /// Each Forest member is its City counterpart plus 4: CitySides is 2 and ForestSides is 6.
 /// </summary>
-public enum commonObstacle
+public enum CommonObstacleType
 {
     /// <summary>
     /// 城市上面和旁边的
