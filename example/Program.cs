@@ -52,7 +52,7 @@ public static class Program
                 Print(printed + 1);
             }
         }
-        // part E: the run goes on, dodging, until level 1's goal is met and its result screen is up.
+        // The run goes on, dodging, until level 1's goal is met and its result screen is up.
         while (Time.frameCount < 30 * 180 && !ScoreBox.Instance.gameObject.activeSelf)
         {
             Vector3? dodge = DodgeSwipe();
@@ -67,7 +67,7 @@ public static class Program
             + " stars=" + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetLevelStarState(), "|"));
         Console.WriteLine("Daily tasks' progress: " + Utils.ConvertTool.AnyTypeArrayToString(PlayerData.Instance.GetMeiRiAchieveState(), "|"));
         Console.WriteLine("Script errors: " + Engine.ScriptErrors.Count);
-        // part G: the next launch finds a returning player: the loading bar, the day's sign-in, then the menu.
+        // The next launch finds a returning player: the loading bar, the day's sign-in, then the menu.
         Engine.Reset();
         Application.LoadLevel("UIScene");
         for (int i = 0; i < 120; i++) Engine.Frame(FrameTime);

@@ -14,14 +14,14 @@ public static class Scenes
 
     static void BuildUIScene()
     {
-        // part C: the sound player, which lives through every scene
+        // The sound player, which lives through every scene
         if (AudioManger.Instance == null) new GameObject("AudioManger").AddComponent<AudioManger>();
-        // part G: the menu's boxes under UIController (from Prefabs.txt) and its cloud background
+        // The menu's boxes under UIController (from Prefabs.txt) and its cloud background
         GameObject ui = new GameObject("UIController");
         foreach (string box in new[] { "MainInterface", "SigninBox", "ActivityNoticeBox", "SettingBox", "HelpBox", "DuplicateBox", "LevelInfoBox", "LockWuJinBox", "QuitGameBox" })
             AddBox(ui, box);
         AddBox(ui, "UIBG").SetActive(true);
-        // part H: the achievement lists (made on waking), then the achievement, shop, hero and wheel boxes; the
+        // The achievement lists (made on waking), then the achievement, shop, hero and wheel boxes; the
         // wheel's script joins it hidden, as its lights are laid out by Init
         new GameObject("AchievementCheckManage").AddComponent<AchievementCheckManage>();
         foreach (string box in new[] { "AchievementBox", "ShopBox", "ModelBox", "NewTurnplateBox" })
@@ -33,8 +33,8 @@ public static class Scenes
             ui.transform.Find(path).gameObject.SetActive(false);
         new GameObject("GameBackClickManage").AddComponent<GameBackClickManage>().AndroidBackKeyEnable = false;
         if (PlatformSetting.Instance == null) Object.DontDestroyOnLoad(new GameObject("PlatformSetting").AddComponent<PlatformSetting>());
-        // part G: the UI cameras, the back key, then UIController (once every box is under it) and the
-        // LoadingPage that survives a run (part C's roots, needed here first)
+        // The UI cameras, the back key, then UIController (once every box is under it) and the
+        // LoadingPage that survives a run (a root of the run scene, needed here first)
         new GameObject("tk2dUICamera").AddComponent<EventLayerController>();
         new GameObject("DialogCamera").AddComponent<DialogCameraLayerControl>();
         new GameObject("PublicSceneObject").AddComponent<PublicSceneObject>();
@@ -57,7 +57,7 @@ public static class Scenes
 
     static void BuildPlayGameScene()
     {
-        // part C: the run's state, road and item groups, the back key, the in-game UI root (UIManager: the in-game
+        // The run's state, road and item groups, the back key, the in-game UI root (UIManager: the in-game
         // boxes go under it) with the HUD and the tutorial, the player (Prefabs.txt), the cameras, then GameController
         if (AudioManger.Instance == null) new GameObject("AudioManger").AddComponent<AudioManger>();
         new GameObject("GameData").AddComponent<GameData>();
@@ -78,18 +78,18 @@ public static class Scenes
         mainCamera.AddComponent<CameraFollow>().target = player.transform;
         new GameObject("BackgroudCamera", typeof(Camera));
         new GameObject("GameController").AddComponent<GameController>();
-        // part I: the curved world's material settings, turning in play (its materials are blank placeholders)
+        // The curved world's material settings, turning in play (its materials are blank placeholders)
         SettingMaterial curve = new GameObject("SettingMaterial").AddComponent<SettingMaterial>();
         curve.curveMaterials = new[] { new Material() };
         curve.changInPlayMode = true;
-        // part D: the prop buttons, pop-ups, collect effects, mission arrows, hurt and monster effects and the shield gift
+        // The prop buttons, pop-ups, collect effects, mission arrows, hurt and monster effects and the shield gift
         // box (hidden) under UIManager; PlayerInfo's HP pips
         foreach (System.Type type in new[] { typeof(PlayerUI), typeof(TipPoolManager), typeof(CollectEffectManager),
             typeof(MissionPromptCheckManager), typeof(HitScreenEffect), typeof(HurtEffect), typeof(ProtectShieldBox) })
             Child(ui, type.Name).AddComponent(type);
         ui.transform.Find("ProtectShieldBox").gameObject.SetActive(false);
         for (int i = 1; i <= 5; i++) Child(PlayerInfo.Instance.hpFront.gameObject, "HP" + i);
-        // part F: the in-game boxes under UIManager (children from Prefabs.txt, each script joined while hidden; the
+        // The in-game boxes under UIManager (children from Prefabs.txt, each script joined while hidden; the
         // resume and pay boxes stay active for their coroutines), the UI camera (click layers) and the pay texts' platform
         foreach (System.Type type in new[] { typeof(PauseBox), typeof(GameResumeBox), typeof(GamePayBox), typeof(GameGiftBox),
             typeof(GameMoneyBox), typeof(GameModelBox), typeof(GameShopBox) })
@@ -97,7 +97,7 @@ public static class Scenes
         foreach (string path in new[] { "GameResumeBox/NumberText", "GamePayBox/DiscountGiftBox", "GamePayBox/discountGiftEffect",
             "GameModelBox/upgradePart/gameOneKeyFullLevelBox", "GameResumeBox", "GamePayBox" })
             ui.transform.Find(path).gameObject.SetActive(!path.Contains("/"));
-        // part J: the HUD's pause button, after the boxes so that UIManager.Init readies the pause box; its tap
+        // The HUD's pause button, after the boxes so that UIManager.Init readies the pause box; its tap
         // (PauseOnClick) goes to its own PauseBox, joined disabled while hidden so that the box's OnEnable (the slide-in,
         // the dimming) never runs on the button
         GameObject pauseBtn = Child(ui, "PauseBtn");
@@ -106,7 +106,7 @@ public static class Scenes
         pauseBtn.SetActive(true);
         new GameObject("UICamera", typeof(tk2dCamera)).AddComponent<GameEventLayerController>();
         if (PlatformSetting.Instance == null) Object.DontDestroyOnLoad(new GameObject("PlatformSetting").AddComponent<PlatformSetting>());
-        // part E: under UIManager the goal panel, the goal banner, the revive offer, its guide and the end-of-run screen
+        // Under UIManager the goal panel, the goal banner, the revive offer, its guide and the end-of-run screen
         // (from Prefabs.txt, woken then hidden), and the shown score and distance milestones
         foreach (string box in new[] { "MissionState", "ShowMission", "RebornBox", "RebornGuide", "ScoreBox" }) AddBox(ui, box);
         Child(ui, "ScoreCount").AddComponent<tk2dTextMesh>().gameObject.AddComponent<ScoreCount>().MaxScoreIcon.SetActive(false);

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Part H in the host's menu: achievements, the lucky wheel, the shop and the hero upgrade, tapped
+/// The host's menu: achievements, the lucky wheel, the shop and the hero upgrade, tapped
 /// through their button handlers.
 /// </summary>
 public class AchievementTests
