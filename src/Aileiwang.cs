@@ -99,7 +99,7 @@ public class Aileiwang : ObstacleBase
 	public override void PlayItemAnimation()
 	{
         // SceneLeft only animates in place. SceneIn also runs along -z at runSpeed.
-        if ((int)curStyle == (int)AileiwangStyle.SceneLeft)
+        if (curStyle == AileiwangStyle.SceneLeft)
         {
             animControl.Play("Action2");
         }

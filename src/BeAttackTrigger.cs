@@ -32,7 +32,7 @@ public class BeAttackTrigger :ObstacleBase
 
     public override void PlayItemAnimation()
     {
-        if ((int)curTriggerStyle == (int)TriggerStyle.Positive)
+        if (curTriggerStyle == TriggerStyle.Positive)
         {
             runDirect = Vector3.back;
             speed = 10;
@@ -72,7 +72,7 @@ public class BeAttackTrigger :ObstacleBase
             return;
         }
 
-        if ((int)curHitStyle == (int)HitStyle.ThreeHit)
+        if (curHitStyle == HitStyle.ThreeHit)
         {
             PlayerController.Instance.animatorController.MultiAttack(3);
         }

@@ -23,7 +23,7 @@ public class InteractDinosaurTrigger : MonoBehaviour
 		if (other.CompareTag("Player"))
 		{
             // A left dinosaur plays RightBite and a right dinosaur plays LeftBite.
-            if ((int)curStyle == (int)ActionStyle.LeftDinosaur)
+            if (curStyle == ActionStyle.LeftDinosaur)
 			{
                 // Enlarged players set off nothing here. Only ScreenJumpIn ignores that state.
                 if (MonoSingletonBase<GameData>.Instance.curPlayerState == PlayerState.Enlarge)

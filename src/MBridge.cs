@@ -24,7 +24,7 @@ public class MBridge : ObstacleBase {
         MonoSingletonBase<GameData>.Instance.CurPlayerRoadState = PlayerRoadState.StraightRoad;
 
         // The Centre style moves itself when knocked away. Other styles move their parent.
-        if ((int)curStyle == (int)BridgeStyle.Centre)
+        if (curStyle == BridgeStyle.Centre)
         {
             trans = transform;
         }

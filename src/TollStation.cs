@@ -22,7 +22,7 @@ public class TollStation : ObstacleBase
 
     public void Action()
     {
-        if ((int)curStyle == (int)TollStationStyle.Center)
+        if (curStyle == TollStationStyle.Center)
         {
             HOTween.To(LeftBar, 0.1f, new TweenParms().Prop("localRotation", Quaternion.Euler(new Vector3(0, 180, 0))).Ease(EaseType.EaseInExpo));
             HOTween.To(RightBar, 0.1f, new TweenParms().Prop("localRotation", Quaternion.Euler(new Vector3(0, 0, 0))).Ease(EaseType.EaseInExpo));
