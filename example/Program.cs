@@ -96,7 +96,7 @@ public static class Program
         int lane = Mathf.RoundToInt(pos.x / 1.8f) + 1;
         if (!PlayerController.Instance.isCanTouch || !blocked[lane]) return null;
         if (lane > 0 && !blocked[lane - 1]) return new Vector3(-200, 0, 0);
-        return lane < 2 && !blocked[lane + 1] ? new Vector3(200, 0, 0) : (Vector3?)null;
+        return lane < 2 && !blocked[lane + 1] ? new Vector3(200, 0, 0) : null;
     }
 
     static string Direction(Vector3 swipe)

@@ -47,7 +47,7 @@ public class GameModelBox : MonoBehaviour
             {
                 // If several children carry a SkinnedMeshRenderer, the last one wins. This is the
                 // shared material, so the colour changes below reach every renderer using it.
-                aotemanMaterial = ((Renderer)curModel.transform.GetChild(i).GetComponent<SkinnedMeshRenderer>()).sharedMaterial;
+                aotemanMaterial = curModel.transform.GetChild(i).GetComponent<SkinnedMeshRenderer>().sharedMaterial;
             }
         }
 

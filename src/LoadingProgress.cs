@@ -44,7 +44,7 @@ public class LoadingProgress : MonoBehaviour
 		loadingValue.Commit ();
 		// Bar width scales linearly from minX to maxX; with defaults, 50 gives 30 + 340 * 0.5 =
 		// 200.
-		front.dimensions = new Vector2 (minX + (float)(maxX - minX) * (float)(curValue / 100.0f), y);
+		front.dimensions = new Vector2 (minX + (maxX - minX) * (curValue / 100.0f), y);
 	}
 
 	IEnumerator StartLoading ()

@@ -111,7 +111,7 @@ public class MissionState : MonoBehaviour
 		// one as num drops below each step.
 		if(isTimeLimitMission) {
 			if(missionAlreadyGet > 0 && missionAlreadyGet < 3) {
-				float temp = (float)(MissionStepCount[missionAlreadyGet - 1] - num) * 0.33f / (MissionStepCount[missionAlreadyGet - 1] - MissionStepCount[missionAlreadyGet]);
+				float temp = (MissionStepCount[missionAlreadyGet - 1] - num) * 0.33f / (MissionStepCount[missionAlreadyGet - 1] - MissionStepCount[missionAlreadyGet]);
 				progressPos = (missionAlreadyGet - 1) * 0.33f + temp;
 			} else if(missionAlreadyGet == 3) {
 				progressPos = 0.66f + (MissionStepCount[2] - num) * 0.33f / MissionStepCount[2];
@@ -125,7 +125,7 @@ public class MissionState : MonoBehaviour
 			if(missionAlreadyGet > 0 && missionAlreadyGet < 3) {
 				// Each goal fills a third of the track; e.g. steps 10,20,30 with num 15 and one
 				// goal met give 0.33 + 5*0.33/10 = 0.495.
-				float temp = (num - (float)MissionStepCount[missionAlreadyGet - 1]) * 0.33f / (MissionStepCount[missionAlreadyGet] - MissionStepCount[missionAlreadyGet - 1]);
+				float temp = (num - MissionStepCount[missionAlreadyGet - 1]) * 0.33f / (MissionStepCount[missionAlreadyGet] - MissionStepCount[missionAlreadyGet - 1]);
 				progressPos = missionAlreadyGet * 0.33f + temp;
 			} else {
 				progressPos = num * 0.33f / MissionStepCount[0];

@@ -78,8 +78,8 @@ public class PlayerData : SingletonBase<PlayerData> {
         // still loaded separately so keys missing from an older save can be filled in.
         if (FileTool.IsFileExists(DataFileName))
         {
-            object playerDataString = FileTool.ReadFile(DataFileName);
-            this.miniJsonData = Json.Deserialize(DesCode.DecryptDES((string)playerDataString, DesCode.PassWord)) as Dictionary<string, object>;
+            string playerDataString = FileTool.ReadFile(DataFileName);
+            this.miniJsonData = Json.Deserialize(DesCode.DecryptDES(playerDataString, DesCode.PassWord)) as Dictionary<string, object>;
             // Defaults are read even when a save exists, because GetProperty needs them to fill
             // keys that this save predates.
             this.miniOriginalFileJsonData = Json.Deserialize(((TextAsset)Resources.Load("Data/" + DataFileName)).text) as Dictionary<string, object>;
@@ -89,9 +89,9 @@ public class PlayerData : SingletonBase<PlayerData> {
             // On first launch the bundled default file is encrypted and written out as the new
             // save.
             TextAsset playerDatas = Resources.Load("Data/" + DataFileName) as TextAsset;
-            object codeText = playerDatas.text;
-            FileTool.createORwriteFile(DataFileName, DesCode.EncryptDES((string)codeText, DesCode.PassWord));
-            this.miniJsonData = Json.Deserialize((string)codeText) as Dictionary<string, object>;
+            string codeText = playerDatas.text;
+            FileTool.createORwriteFile(DataFileName, DesCode.EncryptDES(codeText, DesCode.PassWord));
+            this.miniJsonData = Json.Deserialize(codeText) as Dictionary<string, object>;
             // On first launch both fields refer to the same dictionary. A fallback read then finds
             // the same data as the live read.
             this.miniOriginalFileJsonData = this.miniJsonData;
@@ -606,9 +606,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     /// </summary>
     public int GetSelectedModel()
     {
-        int result = 0;
-        result = (int)GetProperty("SelectedModel");
-        return result;
+        return (int)GetProperty("SelectedModel");
     }
 
     /// <summary>
@@ -669,7 +667,7 @@ public class PlayerData : SingletonBase<PlayerData> {
         {
             // Replaces the owned entry of the same group. For example, 203 replaces 201 because
             // 203 / 100 = 201 / 100 = 2.
-            if (((int)tempArray[i] / 100) == ((int)modelId / 100))
+            if ((tempArray[i] / 100) == (modelId / 100))
             {
                 // The selected model is only updated on this replace path. An id from a new group
                 // is appended below without being selected.
@@ -1231,7 +1229,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     {
         // The index is a position in the daily list, not an achievement id. Out-of-range positions
         // read as 0.
-        float[] stateArr = GetMeiRiAchieveState() as float[];
+        float[] stateArr = GetMeiRiAchieveState();
         if (index < 0 || index >= stateArr.Length)
         {
             Debug.Log("Error Index !");
@@ -1241,7 +1239,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     }
     public void SetMeiRiState(int index, float num)
     {
-        float[] stateArr = GetMeiRiAchieveState() as float[];
+        float[] stateArr = GetMeiRiAchieveState();
         // Out-of-range positions are logged and ignored, and the list length never changes here.
         if (index < 0 || index >= stateArr.Length)
         {
@@ -1357,7 +1355,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     }
     public float GetCurTotalAchievementState(int checkTypeIndex)
     {
-        float[] stateArr = GetCurTotalAchievementState() as float[];
+        float[] stateArr = GetCurTotalAchievementState();
         // The index is used as given, as a position within the cumulative list.
         int index = checkTypeIndex;//因为排除了每日成就
         if (index < 0 || index >= stateArr.Length)
@@ -1369,7 +1367,7 @@ public class PlayerData : SingletonBase<PlayerData> {
     }
     public void SetCurTotalAchievementState(int checkTypeIndex, float num)
     {
-        float[] stateArr = GetCurTotalAchievementState() as float[];
+        float[] stateArr = GetCurTotalAchievementState();
         int index = checkTypeIndex;//因为排除了每日成就
         if (index < 0 || index >= stateArr.Length)
         {
@@ -1498,7 +1496,7 @@ public class PlayerData : SingletonBase<PlayerData> {
 
     public long GetStrengthRecoverLT()
     {
-        return (long)long.Parse(GetProperty("StrengthRecoverLT").ToString());
+        return long.Parse(GetProperty("StrengthRecoverLT").ToString());
     }
     #endregion 
 	#endregion
@@ -1516,7 +1514,7 @@ public class PlayerData : SingletonBase<PlayerData> {
 
     public bool GetFirstOneStar()
     {
-        return (bool)Boolean.Parse(GetProperty("FirstOneStar").ToString());
+        return Boolean.Parse(GetProperty("FirstOneStar").ToString());
     }
     /// <summary>
     /// 设置是否是第二关第一颗星
@@ -1529,7 +1527,7 @@ public class PlayerData : SingletonBase<PlayerData> {
 
     public bool GetFirstTwoStar()
     {
-        return (bool)Boolean.Parse(GetProperty("FirstTwoStar").ToString());
+        return Boolean.Parse(GetProperty("FirstTwoStar").ToString());
     }
     #endregion
 }

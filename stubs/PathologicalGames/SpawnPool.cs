@@ -64,7 +64,7 @@ namespace PathologicalGames
         Transform Build(string prefabName)
         {
             GameObject prefab = Resources.Load(prefabName) as GameObject;
-            GameObject go = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject(prefabName);
+            GameObject go = prefab != null ? Object.Instantiate(prefab) : new GameObject(prefabName);
             made.TryGetValue(prefabName, out int n);
             made[prefabName] = ++n;
             go.name = prefabName + n.ToString("000");
