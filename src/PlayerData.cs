@@ -1009,10 +1009,8 @@ public class PlayerData : SingletonBase<PlayerData> {
     /// 获取是否是老阿特曼的版本
     /// </summary>
     /// <returns></returns>
-    public bool SetEveryLevelScoreLiBaoSate()
+    public bool GetIsOldAotemanVersion()
     {
-        // Despite its name, this reads IsOldAotemanVersion and has no effect on the score gift
-        // state.
         return (bool)GetProperty("IsOldAotemanVersion");
     }
     /// <summary>
@@ -1144,7 +1142,7 @@ public class PlayerData : SingletonBase<PlayerData> {
         SetProperty("ShowRebornGuide",show);
     }
     //是否已经显示了升级引导
-    public bool GetShowShowUpgradeGuide()
+    public bool GetShowUpgradeGuide()
     {
         return (bool)GetProperty("ShowUpgradeGuide");
     }

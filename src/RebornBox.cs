@@ -46,7 +46,7 @@ public class RebornBox : MonoBehaviour
 
         PlayerData data = SingletonBase<PlayerData>.Instance;
         int modelId = data.GetSelectedModel();
-        if (data.GetShowShowUpgradeGuide() && ModelData.Instance.GetLevel(modelId) < ModelData.Instance.GetMaxLevel(modelId))
+        if (data.GetShowUpgradeGuide() && ModelData.Instance.GetLevel(modelId) < ModelData.Instance.GetMaxLevel(modelId))
         {
             UpgradeGuide.Show();
         }
