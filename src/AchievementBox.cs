@@ -238,8 +238,8 @@ public class AchievementBox : UIBoxBase
                 // Progress is looked up by the row's position i, not by its id, so it depends on
                 // the order of the id list.
                 int state = (int)PlayerData.Instance.GetMeiRiState(i);
-                int filled = AchievementData.Instance.GetTargetNum(ids[i]);
-                if (state >= filled)
+                int targetNum = AchievementData.Instance.GetTargetNum(ids[i]);
+                if (state >= targetNum)
                 {
                     totalAchieveCount++;
                 }
@@ -254,20 +254,20 @@ public class AchievementBox : UIBoxBase
             }
         }
 
-        int[] ids2 = PlayerData.Instance.GetTotalAchievementIds();
-        int[] alreadyGet2 = PlayerData.Instance.GetTotalAlreadyGet();
-        if (ids2 != null)
+        int[] totalIds = PlayerData.Instance.GetTotalAchievementIds();
+        int[] totalAlreadyGet = PlayerData.Instance.GetTotalAlreadyGet();
+        if (totalIds != null)
         {
             bool isAllFinish = true;
-            for (int i = 0; i < ids2.Length; i++)
+            for (int i = 0; i < totalIds.Length; i++)
             {
                 bool isAlreadyGet = false;
 
-                if (alreadyGet2 != null)
+                if (totalAlreadyGet != null)
                 {
-                    for (int j = 0; j < alreadyGet2.Length; j++)
+                    for (int j = 0; j < totalAlreadyGet.Length; j++)
                     {
-                        if (alreadyGet2[j] == ids2[i])
+                        if (totalAlreadyGet[j] == totalIds[i])
                         {
                             isAlreadyGet = true;
                             break;
@@ -277,8 +277,8 @@ public class AchievementBox : UIBoxBase
                 if (isAlreadyGet) continue;
 
                 int state = (int)PlayerData.Instance.GetCurTotalAchievementState(i);
-                int filled = AchievementData.Instance.GetTargetNum(ids2[i]);
-                if (state >= filled)
+                int targetNum = AchievementData.Instance.GetTargetNum(totalIds[i]);
+                if (state >= targetNum)
                 {
                     totalAchieveCount++;
                 }
@@ -348,7 +348,7 @@ public class AchievementBox : UIBoxBase
 
     void HideCall()
     {
-        gameObject.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
     public override void Back()

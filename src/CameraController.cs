@@ -34,11 +34,11 @@ public class CameraController : MonoBehaviour
 		if (!isCameraLookAtPlayer) {
 			// Before the intro ends the camera faces box2; after ControlFollow it faces the
 			// player.
-			Quaternion rotaFrom = Quaternion.LookRotation (box2.position - followCamera.position);
-			followCamera.rotation = Quaternion.Slerp (followCamera.rotation, rotaFrom, rotationFollowSpeed * Time.deltaTime);
+			Quaternion lookRotation = Quaternion.LookRotation (box2.position - followCamera.position);
+			followCamera.rotation = Quaternion.Slerp (followCamera.rotation, lookRotation, rotationFollowSpeed * Time.deltaTime);
 		} else {
-			Quaternion rotaFrom = Quaternion.LookRotation (player.position - followCamera.position);
-			followCamera.rotation = Quaternion.Slerp (followCamera.rotation, rotaFrom, rotationFollowSpeed * Time.deltaTime);
+			Quaternion lookRotation = Quaternion.LookRotation (player.position - followCamera.position);
+			followCamera.rotation = Quaternion.Slerp (followCamera.rotation, lookRotation, rotationFollowSpeed * Time.deltaTime);
 		}
 	}
 

@@ -11,8 +11,8 @@ public class CollectEffect : MonoBehaviour {
 	private Vector3 velocity = Vector3.zero;
 	
 	private float moveTime = 0.8f;
-	private float value1;
-	private float value2;
+	private float controlX;
+	private float controlY;
 	
 	public void AnimEffectBezier(){
 	}
@@ -66,9 +66,9 @@ public class CollectEffect : MonoBehaviour {
 			}
 		}
 		
-		value1 = Random.Range(-80,80);
-		value2 = -20;
-		myBezier = new Bezier(startPos,new Vector3(value1,value2,0),new Vector3(value1,value2,0),endPos);
+		controlX = Random.Range(-80,80);
+		controlY = -20;
+		myBezier = new Bezier(startPos,new Vector3(controlX,controlY,0),new Vector3(controlX,controlY,0),endPos);
 		
 		for(int i = 1;i <= 50;i++)
 		{

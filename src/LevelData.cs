@@ -58,9 +58,9 @@ public class LevelData : IData
         int missionId = GetMissionId(id);
         string icon = MissionData.Instance.GetMissionIcon(missionId);
         string desc = MissionData.Instance.GetMissionDesc(missionId);
-        string desc1 = MissionData.Instance.GetMissionInnerDesc(missionId);
+        string innerDesc = MissionData.Instance.GetMissionInnerDesc(missionId);
         // Parts are joined by ':' in the order icon, description, inner description.
-        str+=icon+":"+desc+":"+desc1;
+        str+=icon+":"+desc+":"+innerDesc;
         return str;
     }
 
@@ -88,20 +88,20 @@ public class LevelData : IData
     {
         string str = string.Empty;
         // starNum picks the column, e.g. 3 reads LevelAward3Star; each entry is "awardId=count".
-        string diaoluoStr = GetProperty("LevelAward"+starNum+"Star",id);
-        string[] diaoluoArr = diaoluoStr.Split('|');
-        for (int i=0; i<diaoluoArr.Length;i++)
+        string starAwardStr = GetProperty("LevelAward"+starNum+"Star",id);
+        string[] starAwards = starAwardStr.Split('|');
+        for (int i=0; i<starAwards.Length;i++)
         {
-            string[] awardArr = diaoluoArr[i].Split('=');
-            string id1=awardArr[0];
+            string[] awardArr = starAwards[i].Split('=');
+            string awardId=awardArr[0];
             string num=awardArr[1];
-            str+=AwardData.Instance.GetName(int.Parse(id1)); //name
-            str+='='+AwardData.Instance.GetItemType(int.Parse(id1));//type
-            str+='='+AwardData.Instance.GetIcon(int.Parse(id1));//icon
+            str+=AwardData.Instance.GetName(int.Parse(awardId)); //name
+            str+='='+AwardData.Instance.GetItemType(int.Parse(awardId));//type
+            str+='='+AwardData.Instance.GetIcon(int.Parse(awardId));//icon
             // Each output entry becomes "name=type=icon=count", and entries are joined by '|' with
             // no trailing separator.
             str+='='+num;
-            if (i != diaoluoArr.Length - 1)
+            if (i != starAwards.Length - 1)
             {
                 str += '|';
             }
@@ -120,7 +120,7 @@ public class LevelData : IData
     public int[] GetLittleObs(int id)
     {
         string[] littleStr = GetProperty("LittleObs", id).Split('|');
-        string[] str0 = littleStr[0].Split('=');
+        string[] firstEntry = littleStr[0].Split('=');
         // The first entry holds two values joined by '=' and each later entry holds one, so the
         // array is one longer than the entry count. A first entry without '=' fails.
         int[] littleObstacles = new int[littleStr.Length+1];
@@ -128,7 +128,7 @@ public class LevelData : IData
         {
             if (i < 2)
             {
-                littleObstacles[i] = int.Parse(str0[i]);
+                littleObstacles[i] = int.Parse(firstEntry[i]);
             }
             else 
             {
@@ -144,13 +144,13 @@ public class LevelData : IData
     public int[] GetBigObs(int id)
     {
         string[] BigStr = GetProperty("BigObs", id).Split('|');
-        string[] str0 = BigStr[0].Split('=');
+        string[] firstEntry = BigStr[0].Split('=');
         int[] bigObstacles = new int[BigStr.Length + 1];
         for (int i=0;i<bigObstacles.Length;i++)
         {
             if (i < 2)
             {
-                bigObstacles[i] = int.Parse(str0[i]);
+                bigObstacles[i] = int.Parse(firstEntry[i]);
             }
             else
             {

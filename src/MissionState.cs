@@ -150,10 +150,10 @@ public class MissionState : MonoBehaviour
 		// Progress 0.495 puts the marker at y -370 + 310*0.495 = -216.55 and the bar at 10 +
 		// 290*0.495 = 153.55 wide.
 		movePos = AotemanOriPos + new Vector3(0, (AotemanMaxPos.y - AotemanOriPos.y) * progressPos, 0);
-		Vector2 targetSizeNormalized = new Vector2(ProgressOriLength + (ProgressMaxLength - ProgressOriLength) * progressPos, Progress.dimensions.y);
+		Vector2 targetSize = new Vector2(ProgressOriLength + (ProgressMaxLength - ProgressOriLength) * progressPos, Progress.dimensions.y);
 
 		HOTween.To(AotemanIcon.transform, 0.3f, new TweenParms().Prop("localPosition", movePos));
-		HOTween.To(Progress , 0.3f, new TweenParms().Prop("dimensions", targetSizeNormalized));
+		HOTween.To(Progress , 0.3f, new TweenParms().Prop("dimensions", targetSize));
 
 	}
 

@@ -23,7 +23,7 @@ public class NewTurnplateBoxControl : UIBoxBase
     private bool Rolling;
     private int[] AwardIdRandom = new int[12];
     private int[] AwardIdRandomSum = new int[12];
-    private int temp_id;
+    private int drawPercent;
     private float playTime = 0.4f;
     private Vector3 hidePos = new Vector3(0, 1000, 0);
 
@@ -109,7 +109,7 @@ public class NewTurnplateBoxControl : UIBoxBase
     void HideCall()
     {
         // Deactivates only after the exit tween, and deactivation stops the flash coroutine.
-        this.gameObject.gameObject.SetActive(false);
+        this.gameObject.SetActive(false);
     }
 
     void InitData()
@@ -144,14 +144,14 @@ public class NewTurnplateBoxControl : UIBoxBase
     /// </summary>
     void CreateAwardId()
     {
-        temp_id = UnityEngine.Random.Range(100, 10100) / 100;
-        if (temp_id > 100)
+        drawPercent = UnityEngine.Random.Range(100, 10100) / 100;
+        if (drawPercent > 100)
         {
-            temp_id = 100;
+            drawPercent = 100;
         }
         for (int i = 0; i < AwardIdRandom.Length; i++)
         {
-            if (temp_id <= AwardIdRandomSum[i])
+            if (drawPercent <= AwardIdRandomSum[i])
             {
                 AwardId = i;
                 break;

@@ -8,10 +8,10 @@ public class ReduceHideItem : MonoBehaviour
 		{
 			// Only tagged colliders that carry an ObstacleBase count as a pickup; other tagged
 			// objects are ignored.
-			ObstacleBase temp = col.GetComponent<ObstacleBase>();
-			if (temp != null)
+			ObstacleBase obstacle = col.GetComponent<ObstacleBase>();
+			if (obstacle != null)
 			{
-				temp.GetItem();
+				obstacle.GetItem();
 			}
 		}
 	}
