@@ -15,7 +15,4 @@ public class AchievementAwardItem : MonoBehaviour
         iconSprite.SetSprite(iconName);
     }
 
-    public AchievementAwardItem()
-    {
-    }
 }

@@ -80,7 +80,7 @@ public class GameGiftBox : MonoBehaviour {
 
 	void HideCall()
 	{
-		gameObject.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	

@@ -68,6 +68,6 @@ public class GameOneKeyFullLevelBox : MonoBehaviour
 
 	void HideCall ()
 	{
-		gameObject.gameObject.SetActive (false);
+		gameObject.SetActive (false);
 	}
 }

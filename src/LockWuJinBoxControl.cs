@@ -55,7 +55,7 @@ public class LockWuJinBoxControl : UIBoxBase
     }
     void HideCall()
     {
-        gameObject.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 
 

@@ -6,9 +6,6 @@ public class QuitGameBoxControl : UIBoxBase
 {
     float playTime = 0.3f;
     Vector3 hidePos = new Vector3(0f,800f,0f);
-    public QuitGameBoxControl()
-    {
-    }
 
     public override void Init()
     {
@@ -47,7 +44,7 @@ public class QuitGameBoxControl : UIBoxBase
     }
     void HideCall()
     {
-        gameObject.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
     void CancleQuitOnClick()
     {

@@ -15,7 +15,7 @@ public class RollingStone : ObstacleBase
 
     IEnumerator Move()
     {
-        while (gameObject.transform.gameObject.activeInHierarchy)
+        while (gameObject.activeInHierarchy)
         {
             while (MonoSingletonBase<GameData>.Instance.IsPause)
             {
