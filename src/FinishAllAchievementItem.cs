@@ -171,9 +171,9 @@ public class FinishAllAchievementItem : MonoBehaviour {
 		
 		AudioManger.Instance.PlaySound(AudioManger.SoundName.CashMachine);
 		
-		// While the overall achievement type is not 6, claiming this bonus rebuilds the list with
-		// the next type's achievements.
-		if(SingletonBase<PlayerData>.Instance.GetCurTotalAchieveType() != 6) {
+		// While the overall achievement type is not the last, TotalDaRen, claiming this bonus rebuilds
+		// the list with the next type's achievements.
+		if(SingletonBase<PlayerData>.Instance.GetCurTotalAchieveType() != (int)AchievementCheckType.TotalDaRen) {
 		     //重新设置成就列表 刷新下一个类型成就
 		     AchievementBox.Instance.RefreshTotal();
 		}

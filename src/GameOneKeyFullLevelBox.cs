@@ -22,7 +22,7 @@ public class GameOneKeyFullLevelBox : MonoBehaviour
 	public void Init ()
 	{
 		Instance = this;
-		HintText.text = PayTipsData.Instance.GetContent (6);
+		HintText.text = PayTipsData.Instance.GetContent ((int)PayTipsType.OneKeyFullLevel);
 		PayBtText.text = PayBtTextData.Instance.GetPayBtText (PayBtTextData.PayBtType.YiJianManJi);
 	}
 

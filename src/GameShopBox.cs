@@ -61,7 +61,7 @@ public class GameShopBox : MonoBehaviour
 
 		BackType=UIBoxType.ShopBox;
 
-		HintText.text=PayTipsData.Instance.GetContent(4);
+		HintText.text=PayTipsData.Instance.GetContent((int)PayTipsType.Shop);
 	}
 
 	public void CloseOnClick()

@@ -53,7 +53,7 @@ public class ShopManage : UIBoxBase
         // ShopBox as the back type means the shop has no screen to return to.
         BackType = UIBoxType.ShopBox;
 
-        HintText.text = PayTipsData.Instance.GetContent(4);
+        HintText.text = PayTipsData.Instance.GetContent((int)PayTipsType.Shop);
     }    
     //---------------------------------------------------------------商店界面打开关闭方法
 

@@ -56,7 +56,7 @@ public class SpecialEventsItem : MonoBehaviour {
 		StopCoroutine (huxiRoutine);
 		HOTween.Kill (eventText);
 		eventText.Size = orginSize;
-		HOTween.To (transform, 0.5f, new TweenParms ().Prop ("localPosition", new Vector3 (0, 500, 0)).Ease (EaseType.EaseOutBounce));
+		HOTween.To (transform, 0.5f, new TweenParms ().Prop ("localPosition", hidePosition).Ease (EaseType.EaseOutBounce));
 		yield return new WaitForSeconds (0.5f);
 		TipPoolManager.Instance.TipObjPool.Despawn(transform);
 		// Award events keep the original speed. All others run at origRunSpeed plus 10, for
